@@ -1,0 +1,11 @@
+namespace TorvoVo.DataModel
+{
+    public enum TOplosKenmerk
+    {
+        okOnbekend,
+        okGas,
+        okOplosser,
+        okZinker,
+        okDrijver
+    }
+}

@@ -1,0 +1,11 @@
+namespace TorvoVo.DataModel
+{
+    public enum Tstofcat
+    {
+        scGeen = 0,
+        scGas,
+        scLiq,
+        scExpl,
+        scTVP,
+    }
+}
