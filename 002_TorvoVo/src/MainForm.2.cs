@@ -33,11 +33,6 @@ namespace TorvoVo
 {
     public partial class MainForm : System.Windows.Forms.Form
     {   
-        /// <summary>
-        /// Static, so all instances share one label mode. It is applied to the view each time a new
-        /// unit is placed from the toolbar.
-        /// </summary>
-        public static UnitBottomLabelType BottomLabelType = DataModel.UnitBottomLabelType.Name;  
 
         
         #region layerMenu

@@ -375,19 +375,12 @@ namespace TorvoVo
 
         #region Recent Project and Save Project
 
-        /// <summary>
-        /// Shared statically so code without a MainForm reference can read the current project
-        /// path; SetProjectName keeps it and the window title in step.
-        /// </summary>
-        public static string projectName = "";
         public void SetProjectName(string pName)
         {
             this.Text = "Proteus 3 -- " + pName;
             projectName = pName;
         }
 
-        public static bool ShowLabel = false;
-        public static UnitBottomLabelType BottomLabelType = UnitBottomLabelType.ShortName;
         private void tmsi_ShowLabel_Click(object sender, EventArgs e)
         {
             // Flips the shared flag and pushes the new visibility to every unit's bottom label.

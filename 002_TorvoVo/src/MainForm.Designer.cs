@@ -354,6 +354,7 @@ namespace TorvoVo
             this.Tsb_Open.Name = "Tsb_Open";
             this.Tsb_Open.Size = new System.Drawing.Size(22, 20);
             this.Tsb_Open.ToolTipText = "Open";
+            this.Tsb_Open.Click += new System.EventHandler(this.Tsb_Open_Click);
             // 
             // Tsb_Save
             // 
@@ -363,6 +364,7 @@ namespace TorvoVo
             this.Tsb_Save.Name = "Tsb_Save";
             this.Tsb_Save.Size = new System.Drawing.Size(22, 20);
             this.Tsb_Save.ToolTipText = "Save";
+            this.Tsb_Save.Click += new System.EventHandler(this.Tsb_Save_Click);
             // 
             // Tsb_SaveAs
             // 
@@ -372,6 +374,7 @@ namespace TorvoVo
             this.Tsb_SaveAs.Name = "Tsb_SaveAs";
             this.Tsb_SaveAs.Size = new System.Drawing.Size(22, 20);
             this.Tsb_SaveAs.Text = "SaveAs";
+            this.Tsb_SaveAs.Click += new System.EventHandler(this.Tsb_SaveAs_Click);
             // 
             // Tsb_Print
             // 
@@ -1693,5 +1696,160 @@ namespace TorvoVo
 
         }
         #endregion
+
+        private System.ComponentModel.Container components;
+        private System.Windows.Forms.ToolStripContainer toolStripContainer1;
+        private System.Windows.Forms.StatusStrip statusMessagePanel;
+        private System.Windows.Forms.ToolStripStatusLabel L_Zoom;
+        private System.Windows.Forms.ToolStripStatusLabel L_Message;
+        private WeifenLuo.WinFormsUI.Docking.DockPanel DP_MainPanel;
+        private System.Windows.Forms.ToolStrip toolStrip2;
+        private System.Windows.Forms.ToolStripButton Tsb_New;
+        private System.Windows.Forms.ToolStripButton Tsb_Open;
+        private System.Windows.Forms.ToolStripButton Tsb_Save;
+        private System.Windows.Forms.ToolStripButton Tsb_SaveAs;
+        private System.Windows.Forms.ToolStripButton Tsb_Print;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator;
+        private System.Windows.Forms.ToolStripButton Tsb_Cut;
+        private System.Windows.Forms.ToolStripButton Tsb_Copy;
+        private System.Windows.Forms.ToolStripButton Tsb_Paste;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
+        private System.Windows.Forms.ToolStripButton Tsb_Help;
+        private System.Windows.Forms.ToolStripButton tsbStoffen;
+        private System.Windows.Forms.ToolStripButton Tsb_Questionnaire;
+        private System.Windows.Forms.ToolStripButton Tsb_Calculate;
+        private System.Windows.Forms.ToolStripButton Tsb_RekenResultaat;
+        private System.Windows.Forms.ToolStripButton Tsb_Rapport;
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Bestand;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_CompanyData;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_NewProject;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_OpenProject;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_ImportProteus2;
+        private System.Windows.Forms.ToolStripMenuItem tsmi_Recent;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Bewaar;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_BewaarAls;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_SaveAsImage;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Print;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_PrintPreview;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator11;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Exit;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Edit;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Undo;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Redo;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Cut;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Copy;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Paste;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Delete;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_SelectAll;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_View;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_KiesAchtergrond;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Aan;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Uit;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_GridAan;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_ToggleSnap;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator14;
+        private System.Windows.Forms.ToolStripMenuItem tsmi_ShowLabel;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator19;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_ToggleName;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator20;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_ZoomIn;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_ZoomUit;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_ZoomNormaal;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_ZoomPassend;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Overview;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_ExpandNodes;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_CollapseNodes;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator16;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_ToggleOnvolledigeUnitsIndicator;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator17;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_ToonVoorwaartsPad;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_ToonAchterwaartsPas;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Lay;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_NieuweLaag;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_HuidigeLaagVerwijderen;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator13;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Groepeer;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Ongroepeer;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Align;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_AlignLinkerzijde;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_AlignHorizontaalCenter;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_AlignRechterzijde;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_AlignBovenzijde;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_AlignVerticaalMidden;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_AlignOnderzijde;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Tools;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_AlignMenu;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_AlignLeftMenu;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_AlignCenterMenu;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_AlignRightMenu;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_AlignTopMenu;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_AlignVerticalCenterMenu;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_AlignBottomMenu;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator12;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_LagenOverview;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_DataExplorer;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Legenda;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator18;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_DockAllePanelen;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Languagechoice;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Analyse;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Stoffen;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Questionnaire;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_BerekenRisicos;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_BerekenRisWithoutQ;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_RekenResultaat;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Rapportage;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Help;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Disclaimer;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_Help1;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_About;
+        private System.Windows.Forms.ToolStrip toolStrip4;
+        private System.Windows.Forms.ToolStripLabel Tsl_RiskUnits;
+        private System.Windows.Forms.ToolStripButton Tsb_Bulkopslag;
+        private System.Windows.Forms.ToolStripButton Tsb_StukgoedOpslag;
+        private System.Windows.Forms.ToolStripButton Tsb_ProductieUnit;
+        private System.Windows.Forms.ToolStripButton Tsb_Leiding;
+        private System.Windows.Forms.ToolStripButton Tsb_OverslagBulkschip;
+        private System.Windows.Forms.ToolStripButton Tsb_OverslagSchipStukgoed;
+        private System.Windows.Forms.ToolStripButton Tsb_OverslagSpoor;
+        private System.Windows.Forms.ToolStripButton Tsb_OverslagWeg;
+        private System.Windows.Forms.ToolStripButton Tsb_UserDefined;
+        private System.Windows.Forms.ToolStrip toolStrip3;
+        private System.Windows.Forms.ToolStripLabel Tsl_DoorstroomUnits;
+        private System.Windows.Forms.ToolStripButton Tsb_Put;
+        private System.Windows.Forms.ToolStripButton Tsb_PompPut;
+        private System.Windows.Forms.ToolStripButton Tsb_Riool;
+        private System.Windows.Forms.ToolStripButton Tsb_Skimmer;
+        private System.Windows.Forms.ToolStripButton Tsb_Bwzi;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator15;
+        private System.Windows.Forms.ToolStripButton Tsb_PSplitter;
+        private System.Windows.Forms.ToolStripButton Tsb_QSplitter;
+        private System.Windows.Forms.ToolStrip toolStrip1;
+        private System.Windows.Forms.ToolStripLabel Tsl_WaterSystemen;
+        private System.Windows.Forms.ToolStripButton Tsb_Kanaal;
+        private System.Windows.Forms.ToolStripButton Tsb_Rivier;
+        private System.Windows.Forms.ToolStripButton Tsb_Estuarium;
+        private System.Windows.Forms.ToolStripButton Tsb_Meer;
+        private System.Windows.Forms.ToolStripButton Tsb_Sloot;
+        private System.Windows.Forms.ToolStripButton Tsb_StagnantWater;
+        private System.Windows.Forms.ToolStripButton Tsb_Rwzi;
+        private System.Windows.Forms.OpenFileDialog openFileDialog1;
+        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.BindingSource kanaalNodeBindingSource;
+        private System.ComponentModel.BackgroundWorker backgroundCalculationWorker;
+        private System.Windows.Forms.HelpProvider helpProvider1;
+        private System.ComponentModel.BackgroundWorker bgwImport;
+        private System.ComponentModel.BackgroundWorker backgroundWaiting;
+        private System.Windows.Forms.ToolStripMenuItem Tsmi_removeBackground;
     }
 }

@@ -355,7 +355,6 @@ namespace TorvoVo
                 bgwImport.RunWorkerAsync();
             }
         }
-        public static string projectName;
         private void Tsb_Save_Click(object sender, EventArgs e)
         {
             if (CheckBackgroundAlreadyRun())
@@ -813,6 +812,5 @@ namespace TorvoVo
             return myOverview;
         }
 
-        public static UnitBottomLabelType BottomLabelType;
     }
 }
