@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Northwoods.Go;
 using TorvoVo.subgraphing;
-using TorvoVo.custom_gotypes;
 using System.IO;
 using TorvoVo.DataModel;
 using TorvoVo.nodes;

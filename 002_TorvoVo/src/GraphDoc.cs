@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Northwoods.Go;
 
-using TorvoVo.GoThing;
-using TorvoVo.GoThing.Route;
 using TorvoVo.nodes;
 
 namespace TorvoVo {

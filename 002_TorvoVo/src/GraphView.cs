@@ -827,6 +827,22 @@ namespace TorvoVo
             }
         }
 
+        // Reset a copied unit, or the units inside a copied group; other objects stay as they are
+        private void ResetDataAndBottomLabel(GoObject go)
+        {
+            if (go is APUNode)
+            {
+                ResetDataAndBottomLabelForAPUNode((APUNode)go);
+            }
+            else if (go is GoSubGraph)
+            {
+                foreach (GoObject member in (GoGroup)go)
+                {
+                    ResetDataAndBottomLabel(member);
+                }
+            }
+        }
+
         // First reset the Graphview of the APU node, then reset the bottom label and the data of the APU node
         private void ResetDataAndBottomLabelForAPUNode(APUNode o)
         {

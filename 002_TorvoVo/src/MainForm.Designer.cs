@@ -257,7 +257,7 @@ namespace TorvoVo
             // 
             this.DP_MainPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.DP_MainPanel.DockBackColor = System.Drawing.SystemColors.Control;
-            this.DP_MainPanel.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.SystemMdi;
+            this.DP_MainPanel.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingWindow;
             this.DP_MainPanel.Location = new System.Drawing.Point(0, 0);
             this.DP_MainPanel.Name = "DP_MainPanel";
             this.DP_MainPanel.Size = new System.Drawing.Size(862, 375);
@@ -306,7 +306,7 @@ namespace TorvoVo
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.DP_MainPanel.Skin = dockPanelSkin1;
+            this.DP_MainPanel.Theme = new DockPanelTheme.PlainTheme(dockPanelSkin1);
             this.DP_MainPanel.TabIndex = defaultFontSize;
             // 
             // toolStrip2

@@ -421,7 +421,7 @@ namespace TorvoVo
             if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 Bitmap bm = (myView.GetBitmap());
-                bm.Save(dlg.FileName);
+                bm.Save(dlg.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
             }
         }
 

@@ -1,3 +1,4 @@
+using SqlCeHelper = TorvoVo.Database.SqlCeHelper;
 using TorvoVo.DataModel;
 using TorvoVo.nodes;
 using TorvoVo.Utility;

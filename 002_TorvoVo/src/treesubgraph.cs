@@ -13,8 +13,6 @@ using ICSharpCode.SharpZipLib.Zip;
 #region ResourceReferences
 using TorvoVo.subgraphing;
 using TorvoVo.nodes;
-using TorvoVo.nodes.DataModel;
-using TorvoVo.forms.GraphObjectCreator;
 using TorvoVo.DataModel;
 using TorvoVo.Utility;
 #endregion

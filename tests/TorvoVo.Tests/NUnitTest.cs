@@ -39,7 +39,7 @@ namespace TorvoVo.test
             DataProvider.ProteusEntities = new ProteusEntities(connectionString);
 
             //引用一次，让初始化执行，为后续的测试做准备.
-            DataModel.Constant.BC temp = DataModel.Constant.BC.A;
+            var temp = DataModel.Constant.BC.A;
         }
         #endregion
     }

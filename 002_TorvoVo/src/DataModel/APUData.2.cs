@@ -46,10 +46,10 @@ namespace TorvoVo.DataModel
         public ProteusUnitData()
             : base()
         {
-            // Doorstromen defaults to ok and bufferen to nok, and both are hidden from the
+            // Doorstromen defaults to an open drain and bufferen to no drain, and both are hidden from the
             // property browser.
-            afsluiterDoorstromen = new PropertyDataStruct("Afsluiter(doorstromen)", TAfsluiterSet.ok.ToString(), null, AfsluiterSelectionItems, null, typeof(TAfsluiterSet));
-            afsluiterBufferen = new PropertyDataStruct("Afsluiter(bufferen)", TAfsluiterSet.nok.ToString(), null, AfsluiterSelectionItems, null, typeof(TAfsluiterSet));
+            afsluiterDoorstromen = new PropertyDataStruct("Afsluiter(doorstromen)", ((int)TAfsluiterSet.AfvoerOpen).ToString(), null, AfsluiterSelectionItems, null, typeof(TAfsluiterSet));
+            afsluiterBufferen = new PropertyDataStruct("Afsluiter(bufferen)", ((int)TAfsluiterSet.GeenAfvoer).ToString(), null, AfsluiterSelectionItems, null, typeof(TAfsluiterSet));
 
             afsluiterDoorstromen.propertyVisible = false;
             afsluiterBufferen.propertyVisible = false;

@@ -8,6 +8,7 @@ using TorvoVo.Utility;
 using System.Windows.Forms;
 using TorvoVo.Resources;
 using TorvoVo.nodes;
+using TorvoVo.DataUtils;
 
 namespace TorvoVo.DataModel
 {
@@ -454,6 +455,20 @@ namespace TorvoVo.DataModel
 
         public virtual void PropertySelectedIndexChanged(object sender, EventArgs e)
         {
+        }
+
+        /// <summary>
+        /// An acid (zbFlag 1) or base (2) whose changed IC50/EC50 differ from the defaults of
+        /// PhConstant; a missing value counts as unchanged.
+        /// </summary>
+        public static bool IsDefaultValueChanged(string name, int zbFlag, double? zbChgIC50, double? zbChgEC50)
+        {
+            double ic50, ec50;
+            if (zbFlag == PhConstant.ZB_FLAG_ZUUR) { ic50 = PhConstant.ZuurPhIC50; ec50 = PhConstant.ZuurPhEC50; }
+            else if (zbFlag == PhConstant.ZB_FLAG_BASE) { ic50 = PhConstant.BasePhIC50; ec50 = PhConstant.BasePhEC50; }
+            else return false;
+            return (zbChgIC50.HasValue && Math.Abs(zbChgIC50.Value - ic50) > 1e-6)
+                || (zbChgEC50.HasValue && Math.Abs(zbChgEC50.Value - ec50) > 1e-6);
         }
 
         public DataGridView getDataGridViewByName(List<DataGridView> myGrids, string propertyName)

@@ -303,6 +303,7 @@ namespace TorvoVo.DataModel
         public static float Lek2DiameterVerhouding = (float)Constant.GetConstant("Lek2DiameterVerhouding", 0.1);
         public static float doorstroomcoeff = (float)Constant.GetConstant("DoorstroomCoeff", 0.61);//lektype
         public static float TIKleineVolumina = (float)Constant.GetConstant("TIKleineVolumina", 10f);
+        public static int endOfTZVSimulationInSeconds = (int)Constant.GetConstant("endOfTZVSimulationInSeconds", 0);
         #endregion
 
         #region Constructor

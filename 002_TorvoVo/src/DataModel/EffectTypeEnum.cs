@@ -1,6 +1,5 @@
 using TorvoVo;
 using TorvoVo.Resources;
-using TorvoVo.Services;
 using TorvoVo.Utility;
 
 namespace TorvoVo.DataModel
@@ -20,6 +19,7 @@ namespace TorvoVo.DataModel
         eiFalenBWZI = 9,
         eiInhibitieBWZI = 10,
         eiSlibDeactiveringBWZI = 11,
+        eiNOInhibitieRWZI = 12,
         #endregion
     }
 }

@@ -13,6 +13,9 @@ namespace TorvoVo.DataModel
 {
     public static class EnumHelper
     {
+        public static void GetDictionary(Type enumType, Dictionary<string, string> dic) { FetchDictionary(enumType, dic); }
+        public static void GetDictionaryWithInt(Type enumType, Dictionary<string, string> dic) { FetchDictionaryWithInt(enumType, dic); }
+
         public static void FetchDictionary(Type enumType, Dictionary<string, string> dic)
         {
             // GetFields also returns the instance field value__. The FieldType check keeps only

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using TorvoVo;
 using TorvoVo.Resources;
-using TorvoVo.Services;
 using TorvoVo.Utility;
 
 namespace TorvoVo.DataModel

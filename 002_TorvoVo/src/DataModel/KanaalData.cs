@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using TorvoVo.ViewModel;
 using TorvoVo.subgraphing;
 using TorvoVo.DataModel;
-using TorvoVo.Checks;
-using TorvoVo.DataModel.Gegevens;
 
 namespace TorvoVo.DataModel
 {

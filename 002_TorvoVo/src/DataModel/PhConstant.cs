@@ -10,6 +10,11 @@ namespace TorvoVo.DataModel
 {
     public class PhConstant : Constant
     {
+        private static float GetConstant(string name, float defaultValue)
+        {
+            return (float)Constant.GetConstant(name, defaultValue);
+        }
+
         private const string ZUUR_PH_EC50_NAME = "Zuur.Ph.EC50";
         /// <summary>
         /// This field is evaluated once when the type initializes, so it keeps whatever GetConstant

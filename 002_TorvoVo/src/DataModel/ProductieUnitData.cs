@@ -8,7 +8,6 @@
 using System;
 using TorvoVo.subgraphing;
 using TorvoVo.Utility;
-using TorvoVo.Utility.TOIDictionary;
 
 
 namespace TorvoVo.DataModel

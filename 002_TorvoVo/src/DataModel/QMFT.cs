@@ -12,17 +12,14 @@ using System.Xml.Serialization;
 using System.Linq.Expressions;
 using System.Linq;
 using TorvoVo.subgraphing;
-using TorvoVo.factory;
 using System.Xml.Schema;
 using TorvoVo.DataModel;
-using TorvoVo.DataModel.check;
 using TorvoVo.Utility;
 using TorvoVo.forms;
 using TorvoVo.nodes;
 using TorvoVo.Properties;
 using TorvoVo.Resources;
 using ICSharpCode.SharpZipLib.Zip;
-using TorvoVo.Charts;
 using System.Security.Cryptography;
 
 namespace TorvoVo.DataModel
@@ -62,6 +59,7 @@ namespace TorvoVo.DataModel
     public double Bluswatervolume { get; set; }
     public double A { get; set; }
     public TStof Stof { get; set; }
+    public EffectTypeEnum effectType { get; set; }
 
     public string Pad
     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using TorvoVo.subgraphing;
 using TorvoVo.DataModel;
-using TorvoVo.DataModel.Gegevens;
 using TorvoVo.Utility;
 
 namespace TorvoVo.DataModel

@@ -5,7 +5,6 @@
 using System;
 using TorvoVo.Resources;
 using TorvoVo.subgraphing;
-using TorvoVo.subgraphing.Converters;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using TorvoVo.Utility;

@@ -3,7 +3,6 @@
  */
 using System;
 using System.Windows.Forms.DataVisualization.Charting;
-using TorvoVo.Utils.Classes;
 
 namespace TorvoVo.DataModel
 {

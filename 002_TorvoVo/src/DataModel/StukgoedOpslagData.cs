@@ -2,7 +2,6 @@ using System;
 using System.Data.Entity;
 using TorvoVo.subgraphing;
 using TorvoVo.DataModel;
-using TorvoVo.DataModel.Gegevens;
 using TorvoVo.Utility;
 using TorvoVo.Resources;
 

@@ -38,5 +38,13 @@ namespace TorvoVo.DataModel
         TOPPINGBrand,//31
         LEIDINGBREUK,//32
         LEIDINGLEK,//33
+        Topping = TOPPING,
+        Spigot = SPIGOT,
+        Topping_Brand = TOPPINGBrand,
+        Spigot_Brand = 34,
+        Overstroom, // 35
+        FireLocal, // 36
+        FireDominoLocal, // 37
+        FireDominoSpigot, // 38
     }
 }

@@ -130,6 +130,17 @@ namespace TorvoVo.DataModel
         public double Molmassa { get; set; }
         public double Massa { get; set; }
         public int id { get; set; }
+        public int ZbFlag { get; set; }
+        public double ZbNumber { get; set; }
+        public double ZbConcentration { get; set; }
+        public double ZbChgIC50 { get; set; }
+        public double ZbChgEC50 { get; set; }
+
+        /// <summary>
+        /// An acid or base whose EC50/IC50 can be derived from its pH (see ComponentUtil.CalculatePH).
+        /// </summary>
+        public bool IsZuurOrBaseEffect { get { return ZbFlag > 0 && ZbNumber * ZbConcentration != 0; } }
+        public bool IsZbDefaultChanged { get { return APUData.IsDefaultValueChanged(Naam, ZbFlag, ZbChgIC50, ZbChgEC50); } }
 
         /// <summary>
         /// The first pass copies every property that has both a getter and a setter, except the

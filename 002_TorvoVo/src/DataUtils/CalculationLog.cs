@@ -14,7 +14,7 @@ using System.Text;
 using TorvoVo.DataModel;
 using TorvoVo.Utils;
 
-namespace TorvoVo.DataUtils
+namespace TorvoVo.Utility
 {
     public static class CalculationLog
     {

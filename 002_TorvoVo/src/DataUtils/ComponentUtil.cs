@@ -9,6 +9,7 @@
 using TorvoVo.Database;
 using TorvoVo.DataModel;
 using TorvoVo.Resources;
+using TorvoVo.Utility;
 using System;
 using System.Collections.Generic;
 

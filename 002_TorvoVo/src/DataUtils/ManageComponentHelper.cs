@@ -15,6 +15,7 @@ using System.Windows;
 using System.Data;
 using TorvoVo.Database;
 using TorvoVo.DataModel;
+using TorvoVo.Utility;
 
 namespace TorvoVo.DataUtils
 {

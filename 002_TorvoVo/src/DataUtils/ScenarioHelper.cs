@@ -4,7 +4,7 @@
  */
 using System.Collections.Generic;
 
-namespace TorvoVo.DataUtils
+namespace TorvoVo.Utility
 {
     public static class ScenarioHelper
     {

@@ -9,9 +9,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using TorvoVo.Database;
+using TorvoVo.DataModel;
 
 
-namespace TorvoVo.Database
+namespace TorvoVo
 {
     public static class DataProvider
     {

@@ -10,8 +10,7 @@
  * through one shared update path, and the network diagram is kept as Base64 text in a single-row
  * Network table.
  */
-using TorvoVo.Database.ProteusTableAdapters;
-using TorvoVo.Database.Tables;
+using TorvoVo.ProteusTableAdapters;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,4 @@
-namespace TorvoVo.Forms
+namespace TorvoVo
 {
     partial class ManageCompanyData
     {

@@ -14,7 +14,7 @@ using TorvoVo.Database;
 using TorvoVo.DataUtils;
 using TorvoVo.Resources;
 
-namespace TorvoVo.Forms
+namespace TorvoVo
 {
     public partial class ManageCompanyData : Form
     {

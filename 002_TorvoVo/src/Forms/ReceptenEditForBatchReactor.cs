@@ -19,10 +19,11 @@ using System.Windows.Forms;
 using TorvoVo.DataModel;
 using TorvoVo.Resources;
 using TorvoVo.Utils;
+using TorvoVo.Utility;
 using TorvoVo.BaseModel;
 using TorvoVo.DataUtils;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
   /// <summary>
   /// Grid column indices are fixed by InitializeComponent: 2 to 5 hold values whose unit sits in
@@ -778,7 +779,7 @@ namespace TorvoVo.Forms
     /// </summary>
     private void InitializeComponent()
     {
-      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TorvoVo.Forms.ReceptenEditForBatchReactor));
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TorvoVo.forms.ReceptenEditForBatchReactor));
       System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
       System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
       System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();

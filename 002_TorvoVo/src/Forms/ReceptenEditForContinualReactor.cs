@@ -12,6 +12,7 @@ using TorvoVo.DataModel;
 using TorvoVo.DataUtils;
 using TorvoVo.Resources;
 using TorvoVo.Utils;
+using TorvoVo.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -20,7 +21,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
     public class ReceptenEditForContinualReactor : BasicStoffenEdit, IReceptenEditor, IStoffenEditor
     {

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
 	public class RemarkTextForm : Form
 	{

@@ -5,7 +5,7 @@
  */
 using System.Windows.Forms;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
     /// <summary>
     /// 以滚动文本框的形式显示消息

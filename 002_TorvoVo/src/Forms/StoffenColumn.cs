@@ -4,7 +4,7 @@
  */
 using System;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
     public class StoffenColumn
     {

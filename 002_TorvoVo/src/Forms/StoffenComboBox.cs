@@ -5,7 +5,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
     public class StoffenComboBox : ComboBox
     {

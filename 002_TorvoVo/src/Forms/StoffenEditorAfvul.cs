@@ -5,12 +5,12 @@
  * CoverColumns and SetColumnsNotSortable, and re-enables the grid that Load disabled.
  */
 using TorvoVo.DataModel;
-using TorvoVo.UserControls;
+using TorvoVo.Utility;
 using System;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
     public class StoffenEditorAfvul : StoffenEditor
     {

@@ -5,10 +5,11 @@
  * the grid columns, sizes the per-column arrays and enables the grid again.
  */
 using TorvoVo.DataModel;
+using TorvoVo.Utility;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
     public class StoffenEditorBatchReactor : StoffenEditor
     {

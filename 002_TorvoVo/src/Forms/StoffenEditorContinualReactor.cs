@@ -5,10 +5,11 @@
  * and then the per-column arrays are sized and the grid is enabled.
  */
 using TorvoVo.DataModel;
+using TorvoVo.Utility;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
     public class StoffenEditorContinualReactor : StoffenEditor
     {

@@ -5,12 +5,12 @@
  * SetColumnsNotSortable, and then enables the grid.
  */
 using TorvoVo.DataModel;
-using TorvoVo.UserControls;
+using TorvoVo.Utility;
 using System;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
     public class StoffenEditorLeiding : StoffenEditor
     {

@@ -6,12 +6,12 @@
  * Everything else comes from the StoffenEditor base.
  */
 using TorvoVo.DataModel;
-using TorvoVo.UserControls;
+using TorvoVo.Utility;
 using System;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
     public class StoffenEditorOverslagSchipBulk : StoffenEditor
     {

@@ -6,10 +6,11 @@
  * the grid.
  */
 using TorvoVo.DataModel;
+using TorvoVo.Utility;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
     public class StoffenEditorOverslagSchipStukgoed : StoffenEditor
     {

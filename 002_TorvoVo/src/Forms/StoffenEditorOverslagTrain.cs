@@ -6,10 +6,11 @@
  * are sized to the grid, and the grid disabled at Load is enabled again.
  */
 using TorvoVo.DataModel;
+using TorvoVo.Utility;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
     public class StoffenEditorOverslagTrain : StoffenEditor
     {

@@ -6,10 +6,11 @@
  * same order, sizes the per-column arrays and enables the grid again.
  */
 using TorvoVo.DataModel;
+using TorvoVo.Utility;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
     public class StoffenEditorStukopslag : StoffenEditor
     {

@@ -5,10 +5,11 @@
  * disabled from Load until that setup ends.
  */
 using TorvoVo.DataModel;
+using TorvoVo.Utility;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace TorvoVo.Forms
+namespace TorvoVo.forms
 {
     public class StoffenEditorTankopslag : StoffenEditor
     {

@@ -48,11 +48,38 @@ namespace TorvoVo.Resources {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to hid_bedrijfszuiveringnodes.
+        /// </summary>
+        internal static string BedrijfsZuiveringNode {
+            get {
+                return ResourceManager.GetString("BedrijfsZuiveringNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_bedrijfszuiveringnodes.htm.
+        /// </summary>
+        internal static string BedrijfsZuiveringNodeHtm {
+            get {
+                return ResourceManager.GetString("BedrijfsZuiveringNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to hid_bulkopslagnodes.
         /// </summary>
         internal static string BulkOpslagNode {
             get {
                 return ResourceManager.GetString("BulkOpslagNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_bulkopslagnodes.htm.
+        /// </summary>
+        internal static string BulkOpslagNodeHtm {
+            get {
+                return ResourceManager.GetString("BulkOpslagNodeHtm", resourceCulture);
             }
         }
         
@@ -66,11 +93,65 @@ namespace TorvoVo.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to hid_estuariumnodes.
+        /// </summary>
+        internal static string EstuariumNode {
+            get {
+                return ResourceManager.GetString("EstuariumNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_estuariumnodes.htm.
+        /// </summary>
+        internal static string EstuariumNodeHtm {
+            get {
+                return ResourceManager.GetString("EstuariumNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string for the help file path.
         /// </summary>
         internal static string HelpFile_Path {
             get {
                 return ResourceManager.GetString("HelpFile_Path", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_kanaalnodes.
+        /// </summary>
+        internal static string KanaalNode {
+            get {
+                return ResourceManager.GetString("KanaalNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_kanaalnodes.htm.
+        /// </summary>
+        internal static string KanaalNodeHtm {
+            get {
+                return ResourceManager.GetString("KanaalNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_leidingnodes.
+        /// </summary>
+        internal static string LeidingNode {
+            get {
+                return ResourceManager.GetString("LeidingNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_leidingnodes.htm.
+        /// </summary>
+        internal static string LeidingNodeHtm {
+            get {
+                return ResourceManager.GetString("LeidingNodeHtm", resourceCulture);
             }
         }
         
@@ -84,6 +165,186 @@ namespace TorvoVo.Resources {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to hid_meernodes.
+        /// </summary>
+        internal static string MeerNode {
+            get {
+                return ResourceManager.GetString("MeerNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_meernodes.htm.
+        /// </summary>
+        internal static string MeerNodeHtm {
+            get {
+                return ResourceManager.GetString("MeerNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_overslagschipbulkschipnodes.
+        /// </summary>
+        internal static string OverslagSchipBulkschipNode {
+            get {
+                return ResourceManager.GetString("OverslagSchipBulkschipNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_overslagschipbulkschipnodes.htm.
+        /// </summary>
+        internal static string OverslagSchipBulkschipNodeHtm {
+            get {
+                return ResourceManager.GetString("OverslagSchipBulkschipNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_overslagschipstukgoednodes.
+        /// </summary>
+        internal static string OverslagSchipStukgoedNode {
+            get {
+                return ResourceManager.GetString("OverslagSchipStukgoedNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_overslagschipstukgoednodes.htm.
+        /// </summary>
+        internal static string OverslagSchipStukgoedNodeHtm {
+            get {
+                return ResourceManager.GetString("OverslagSchipStukgoedNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_overslagspoornodes.
+        /// </summary>
+        internal static string OverslagSpoorNode {
+            get {
+                return ResourceManager.GetString("OverslagSpoorNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_overslagspoornodes.htm.
+        /// </summary>
+        internal static string OverslagSpoorNodeHtm {
+            get {
+                return ResourceManager.GetString("OverslagSpoorNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_overslagwegnodes.
+        /// </summary>
+        internal static string OverslagWegNode {
+            get {
+                return ResourceManager.GetString("OverslagWegNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_overslagwegnodes.htm.
+        /// </summary>
+        internal static string OverslagWegNodeHtm {
+            get {
+                return ResourceManager.GetString("OverslagWegNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_pompputnodes.
+        /// </summary>
+        internal static string PompPutNode {
+            get {
+                return ResourceManager.GetString("PompPutNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_pompputnodes.htm.
+        /// </summary>
+        internal static string PompPutNodeHtm {
+            get {
+                return ResourceManager.GetString("PompPutNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_productieunitnodes.
+        /// </summary>
+        internal static string ProductieUnitNode {
+            get {
+                return ResourceManager.GetString("ProductieUnitNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_productieunitnodes.htm.
+        /// </summary>
+        internal static string ProductieUnitNodeHtm {
+            get {
+                return ResourceManager.GetString("ProductieUnitNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_psplitternodes.
+        /// </summary>
+        internal static string PSplitterNode {
+            get {
+                return ResourceManager.GetString("PSplitterNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_psplitternodes.htm.
+        /// </summary>
+        internal static string PSplitterNodeHtm {
+            get {
+                return ResourceManager.GetString("PSplitterNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_putnodes.
+        /// </summary>
+        internal static string PutNode {
+            get {
+                return ResourceManager.GetString("PutNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_putnodes.htm.
+        /// </summary>
+        internal static string PutNodeHtm {
+            get {
+                return ResourceManager.GetString("PutNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_qsplitternodes.
+        /// </summary>
+        internal static string QSplitterNode {
+            get {
+                return ResourceManager.GetString("QSplitterNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_qsplitternodes.htm.
+        /// </summary>
+        internal static string QSplitterNodeHtm {
+            get {
+                return ResourceManager.GetString("QSplitterNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to hid_vragenLijst.
         /// </summary>
         internal static string Questionnaire {
@@ -93,11 +354,155 @@ namespace TorvoVo.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to hid_rioolnodes.
+        /// </summary>
+        internal static string RioolNode {
+            get {
+                return ResourceManager.GetString("RioolNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_rioolnodes.htm.
+        /// </summary>
+        internal static string RioolNodeHtm {
+            get {
+                return ResourceManager.GetString("RioolNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_riviernodes.
+        /// </summary>
+        internal static string RivierNode {
+            get {
+                return ResourceManager.GetString("RivierNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_riviernodes.htm.
+        /// </summary>
+        internal static string RivierNodeHtm {
+            get {
+                return ResourceManager.GetString("RivierNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_rwzinodes.
+        /// </summary>
+        internal static string RWZINode {
+            get {
+                return ResourceManager.GetString("RWZINode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_rwzinodes.htm.
+        /// </summary>
+        internal static string RWZINodeHtm {
+            get {
+                return ResourceManager.GetString("RWZINodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_skimmernodes.
+        /// </summary>
+        internal static string SkimmerNode {
+            get {
+                return ResourceManager.GetString("SkimmerNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_skimmernodes.htm.
+        /// </summary>
+        internal static string SkimmerNodeHtm {
+            get {
+                return ResourceManager.GetString("SkimmerNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_slootnodes.
+        /// </summary>
+        internal static string SlootNode {
+            get {
+                return ResourceManager.GetString("SlootNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_slootnodes.htm.
+        /// </summary>
+        internal static string SlootNodeHtm {
+            get {
+                return ResourceManager.GetString("SlootNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_stagnantwaternodes.
+        /// </summary>
+        internal static string StagnantWaterNode {
+            get {
+                return ResourceManager.GetString("StagnantWaterNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_stagnantwaternodes.htm.
+        /// </summary>
+        internal static string StagnantWaterNodeHtm {
+            get {
+                return ResourceManager.GetString("StagnantWaterNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to hid_stoffen.
         /// </summary>
         internal static string Stofen {
             get {
                 return ResourceManager.GetString("Stofen", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_stukgoedopslagnodes.
+        /// </summary>
+        internal static string StukgoedOpslagNode {
+            get {
+                return ResourceManager.GetString("StukgoedOpslagNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_stukgoedopslagnodes.htm.
+        /// </summary>
+        internal static string StukgoedOpslagNodeHtm {
+            get {
+                return ResourceManager.GetString("StukgoedOpslagNodeHtm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_userdefinednodes.
+        /// </summary>
+        internal static string UserDefinedNode {
+            get {
+                return ResourceManager.GetString("UserDefinedNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to hid_userdefinednodes.htm.
+        /// </summary>
+        internal static string UserDefinedNodeHtm {
+            get {
+                return ResourceManager.GetString("UserDefinedNodeHtm", resourceCulture);
             }
         }
     }

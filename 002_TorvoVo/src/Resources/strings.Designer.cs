@@ -48,6 +48,15 @@ namespace TorvoVo.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to De door zuur/base gewijzigde waarden zijn EC50 = {0} en IC50 = {1}.
+        /// </summary>
+        internal static string Component_Changed {
+            get {
+                return ResourceManager.GetString("Component_Changed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Delete.
         /// </summary>
         internal static string ContextMenu_Delete {
@@ -93,6 +102,15 @@ namespace TorvoVo.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Fout.
+        /// </summary>
+        internal static string Error {
+            get {
+                return ResourceManager.GetString("Error", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to File.
         /// </summary>
         internal static string File {
@@ -134,6 +152,15 @@ namespace TorvoVo.Resources {
         internal static string NodeContexMenuPathtohere {
             get {
                 return ResourceManager.GetString("NodeContexMenuPathtohere", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Opmerkingen.
+        /// </summary>
+        internal static string Remark {
+            get {
+                return ResourceManager.GetString("Remark", resourceCulture);
             }
         }
         

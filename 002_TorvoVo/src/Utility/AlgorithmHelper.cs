@@ -1,13 +1,7 @@
 using ICSharpCode.SharpZipLib.Zip;
 using TorvoVo.DataModel;
-using TorvoVo.Gui;
-using TorvoVo.Gui.ApplicationForms;
-using TorvoVo.Gui.GraphForms;
 using TorvoVo.Resources;
 using TorvoVo.subgraphing;
-using TorvoVo.subgraphing.ExternalCalculation;
-using TorvoVo.subgraphing.ExternalCalculation.FunctionalReaction;
-using TorvoVo.Utility.TOIDictionary;
 using System;
 using System.Data;
 using System.Linq;

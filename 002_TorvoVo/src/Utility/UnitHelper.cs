@@ -12,7 +12,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
-using TorvoVo.DataProvider;
 using TorvoVo.forms;
 
 namespace TorvoVo.Utility
@@ -221,6 +220,20 @@ namespace TorvoVo.Utility
             // When no unit has this type and index, the empty name goes on to the name lookup.
             var unitName = GetUnitNameByTypeAndIndex(unitType, index);
             return GetFromStandardValue(value, unitName);
+        }
+
+        /// <summary>
+        /// Converts through the SI unit: value times the source unit's ToSIUnit, times the target
+        /// unit's FromSIUnit.
+        /// </summary>
+        public static double ConvertUnit(double value, string fromUnit, string toUnit)
+        {
+            return GetFromStandardValue(GetToStandardValue(value, fromUnit), toUnit);
+        }
+
+        public static decimal ConvertUnit(decimal value, string fromUnit, string toUnit)
+        {
+            return (decimal)ConvertUnit((double)value, fromUnit, toUnit);
         }
 
         /// <summary>

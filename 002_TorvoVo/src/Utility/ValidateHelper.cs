@@ -3,9 +3,7 @@ using TorvoVo.subgraphing;
 using TorvoVo.nodes;
 using TorvoVo.DataModel;
 using Northwoods.Go;
-using TorvoVo.links;
 using System.Windows.Forms;
-using TorvoVo.FormPUM;
 
 
 namespace TorvoVo.Utility

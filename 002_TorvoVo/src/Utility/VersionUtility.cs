@@ -154,12 +154,11 @@ namespace TorvoVo.Utility
         /// </summary>
         public static void CorrectiveLessThan3_2_2_1(GraphView gView,string connnectionString)
         {
-            SqlCeHelper sceH = new SqlCeHelper();
             string strUpdateCom = "update components set name = 'methyl tert-butyl ether' where componentID=81";
-            sceH.ExecuteNonQuery(strUpdateCom, connnectionString);
+            Database.SqlCeHelper.ExecuteNonQuery(strUpdateCom, connnectionString);
 
             strUpdateCom = "update components set name = 'sodium sulfide (anhydrous)' where componentID=104";
-            sceH.ExecuteNonQuery(strUpdateCom, connnectionString);
+            Database.SqlCeHelper.ExecuteNonQuery(strUpdateCom, connnectionString);
             List<APUNode> nodes = new List<APUNode>();
             nodes = Calculation.GetAllUnitsNotIncludeSubNodes(gView);
             foreach (APUNode node in nodes)

@@ -104,7 +104,7 @@ namespace TorvoVo.Utils
 
             // GetValue returns null for a missing key, and "v" + null is just "v", so the version
             // folder is then named "v".
-            string tagValue = AppConfigHelper.GetValue("ReleaseNo");
+            string tagValue = Utility.AppConfigHelper.GetValue("ReleaseNo");
             _proteusAppDataPath = System.IO.Path.Combine(dirPath, "Proteus", "v" + tagValue);
 
             if (!System.IO.Directory.Exists(_proteusAppDataPath))
@@ -126,7 +126,7 @@ namespace TorvoVo.Utils
                 System.IO.Directory.CreateDirectory(userAppData);
             }
 
-            System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(Environment.CurrentDirectory + "\\" + APP_DATA_FOLDER_NAME);
+            System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(System.IO.Path.Combine(Environment.CurrentDirectory, APP_DATA_FOLDER_NAME));
 
             System.IO.FileInfo[] fileinfo = dir.GetFiles();
 

@@ -31,7 +31,7 @@ namespace TorvoVo.Utils
         {
             try
             {
-                System.Windows.Clipboard.Clear();
+                System.Windows.Forms.Clipboard.Clear();
             }
             catch
             {

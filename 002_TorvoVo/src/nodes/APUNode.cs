@@ -7,6 +7,7 @@ using System.Linq;
 using Northwoods.Go;
 using TorvoVo.subgraphing;
 using TorvoVo.DataModel;
+using TorvoVo.Database;
 using TorvoVo.Utility;
 using System.Data;
 using System.Drawing;
@@ -444,7 +445,7 @@ namespace TorvoVo.nodes
                 weigths[i] = itemStof.Massa / voorbeeldStof.Massa;
             }
 
-            Components mix = ManageComponentHelper.CalculateMixture(comps, weigths);
+            Components mix = DataUtils.ManageComponentHelper.CalculateMixture(comps, weigths);
             CheckMixingResult(mix);
             BindValueFromComponentToStof(mix, voorbeeldStof);
             voorbeeldStof.kenmerk = TAlgKenmerk.akCalc;

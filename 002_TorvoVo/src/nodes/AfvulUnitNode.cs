@@ -1,8 +1,7 @@
-using Catfood.Shapefile;
 using Northwoods.Go;
-using ProteusApplication;
 using TorvoVo.DataModel;
-using TAC = TorvoVo.DataModel.Constant.TAC;
+using TorvoVo.Database;
+using static TorvoVo.DataModel.Constant;
 using TorvoVo.Resources;
 using TorvoVo.Utility;
 using System;

@@ -15,6 +15,7 @@ using System.Linq;
 using Northwoods.Go;
 using TorvoVo;
 using TorvoVo.DataModel;
+using TorvoVo.Database;
 using TorvoVo.Utility;
 using System.Xml.Serialization;
 
@@ -350,7 +351,7 @@ namespace TorvoVo.nodes
         /// <returns></returns>
         public int InstantaanFalen(TReceptbatch recept, ref List<QMFT> rescQMFT, QMFT basisQMFT)
         {
-            CalculationLog.LogMethodName(data.naam.propertyValue, basisQMFT);
+            CalculationLog.LogMethodName(this.data.naam.propertyValue, basisQMFT);
             int ContinuFaalResult = 0;
             QMFT rQMFT = basisQMFT.Copy();
             // Instantaneous failure is stored as scenario "3", with the fixed duration constant

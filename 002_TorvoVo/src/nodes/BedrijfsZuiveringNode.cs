@@ -19,6 +19,7 @@ using TorvoVo.Resources;
 using TorvoVo.Utility;
 
 using TorvoVo.DataModel;
+using TorvoVo.Database;
 
 
 
@@ -131,6 +132,7 @@ namespace TorvoVo.nodes
               // per-kilogram value.
               int ro_water = 1000;                                       // kg/m3
               
+              const double tRef = 86400; // the factor the limits below use
               CalculationLog.LogMethodName( String.Format("BWZI: calculating with tRef = {0};",tRef));
 
           //**********************************************************
@@ -492,7 +494,7 @@ namespace TorvoVo.nodes
             fracs[1] = 1 - f1;
 
 
-            Components finalComponent = ManageComponentHelper.CalculateMixture(comps, fracs); // The resulting mixture of effluent and influent
+            Components finalComponent = DataUtils.ManageComponentHelper.CalculateMixture(comps, fracs); // The resulting mixture of effluent and influent
 
                 
             APUNode.CheckMixingResult(finalComponent);

@@ -8,6 +8,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using Northwoods.Go;
 using TorvoVo.Utility;
 using TorvoVo.DataModel;
+using TorvoVo.Database;
 using TorvoVo.Properties;
 using TorvoVo.Resources;
 
@@ -30,7 +31,7 @@ namespace TorvoVo.nodes
 
             this.Resizable = false;
             Label.Editable = true; //allow user to edit node label
-            Icon.Size = RisicoUnitNode.Icon_Default_Size;
+            Icon.Size = Icon_Default_Size;
             this.ToolTipText = GeneralForm.Node_TooltipFor + GeneralForm.Node_StorageTank;
         }
 

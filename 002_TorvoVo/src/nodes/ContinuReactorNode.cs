@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TorvoVo.DataModel;
+using TorvoVo.Database;
 using System.Data;
 
 namespace TorvoVo.nodes
@@ -125,7 +126,7 @@ namespace TorvoVo.nodes
         }
         public override int BerekenBasisscenarios(ref List<QMFT> RescQMFT, QMFT BasisQMFT)
         {
-            Utility.CalculationLog.LogMethodName(data.naam.propertyValue, BasisQMFT);
+            Utility.CalculationLog.LogMethodName(this.data.naam.propertyValue, BasisQMFT);
 
             int CurCatC = 0;
             TReceptcontinu recept;
@@ -135,13 +136,13 @@ namespace TorvoVo.nodes
             string coWork = " (";
 
             //This is needed in calculations in subroutines...
-            coWork += "C.Reactor: " + data.naam.propertyValue + ')';
+            coWork += "C.Reactor: " + this.data.naam.propertyValue + ')';
             LocalQMFT = BasisQMFT.Copy();
-            LocalQMFT.installationID = data.id;
+            LocalQMFT.installationID = this.data.id;
 
 
             //Rechtstreekse toerekening verblijftijd:
-            TToezicht tz = (TToezicht)Enum.Parse(typeof(TToezicht), (data as ContinuReactorData).Toezicht.propertyStandardValue, true);
+            TToezicht tz = (TToezicht)Enum.Parse(typeof(TToezicht), (this.data as ContinuReactorData).Toezicht.propertyStandardValue, true);
             switch (tz)
             {
                 case TToezicht.toezicht_backup:
@@ -202,7 +203,7 @@ namespace TorvoVo.nodes
         /// </summary>
         public int ContinuFalen(TReceptcontinu recept, ref List<QMFT> rescQMFT, QMFT basisQMFT)
         {
-            Utility.CalculationLog.LogMethodName(data.naam.propertyValue, basisQMFT);
+            Utility.CalculationLog.LogMethodName(this.data.naam.propertyValue, basisQMFT);
 
             int CurCatC = 0;
             QMFT LocalQMFT = basisQMFT.Copy(); ;
@@ -233,7 +234,7 @@ namespace TorvoVo.nodes
         /// </summary>
         public int InstantaanFalen(TReceptcontinu recept, ref List<QMFT> rescQMFT, QMFT basisQMFT)
         {
-            Utility.CalculationLog.LogMethodName(data.naam.propertyValue, basisQMFT);
+            Utility.CalculationLog.LogMethodName(this.data.naam.propertyValue, basisQMFT);
 
             int CurCatC = 0;
             QMFT LocalQMFT = basisQMFT.Copy();

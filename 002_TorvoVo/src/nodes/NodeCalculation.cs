@@ -17,6 +17,7 @@ using TorvoVo;
 using TorvoVo.Database;
 using TorvoVo.Utils;
 using TorvoVo.DataUtils;
+using TorvoVo.Utility;
 
 namespace TorvoVo.nodes
 {
@@ -387,7 +388,7 @@ namespace TorvoVo.nodes
             // initializeInfluentStof builds a new calculated substance and appends it to
             // fUsedStoffen. CopyFrom is then called on the existing Stof object, which the QMFT
             // keeps.
-            QMFTwrk.Stof.CopyFrom(Stof1);
+            QMFTwrk.Stof.copyfrom(Stof1);
 
             QMFTwrk.Stof.Naam = QMFTwrk.Stof.Naam + " Ongezuiverde lozing RWZI";
 
@@ -481,10 +482,10 @@ namespace TorvoVo.nodes
         public static TStof initializeContaminantStof(QMFT QMFTIn, List<TStof> fUsedStoffen, string rwziNaam)
         {
             TStof ADO_stof = new TStof();
-            ADO_stof.Kenmerk = TAlgKenmerk.akCalc;
+            ADO_stof.kenmerk = TAlgKenmerk.akCalc;
 
             fUsedStoffen.Add(ADO_stof);
-            ADO_stof.CopyFrom(QMFTIn.Stof);
+            ADO_stof.copyfrom(QMFTIn.Stof);
             ADO_stof.Naam = rwziNaam + " Contaminant: " + QMFTIn.Stof.Naam;
             ADO_stof.Dampdruk = 1;  // //In deze methoden wordt ook nog verdamping en verdelingsfactor geadministreerd, dus dit moet op 1 gezet worden
             ADO_stof.Dichtheid = 1000; // na mixing udv de 2 stoffen in RWZI => net als qh model => bruto principe => lozing effluent is water
@@ -501,8 +502,8 @@ namespace TorvoVo.nodes
             // from RA-3215: PDF page 179
             //    //rhowater = correctie om RWA in kg in  te kunnen stoppen
             Stof1 = new TStof();
-            Stof1.Kenmerk = TAlgKenmerk.akCalc;
-            Stof1.CopyFrom(QMFTIn.Stof);
+            Stof1.kenmerk = TAlgKenmerk.akCalc;
+            Stof1.copyfrom(QMFTIn.Stof);
             fUsedStoffen.Add(Stof1);
             Stof1.Naam = rwziNaam + "TZV-influent " + QMFTIn.Stof.Naam;
             Stof1.Dampdruk = 1;  // //In deze methoden wordt ook nog verdamping en verdelingsfactor geadministreerd, dus dit moet op 1 gezet worden
@@ -565,7 +566,7 @@ namespace TorvoVo.nodes
             Components[] components = new Components[2];
 
             Stofmengsel = new TStof();
-            Stofmengsel.Kenmerk = TAlgKenmerk.akCalc;
+            Stofmengsel.kenmerk = TAlgKenmerk.akCalc;
             fUsedStoffen.Add(Stofmengsel);
             // The count is taken after the mixture was added, so a list that held 3 entries
             // beforehand gives a count of 4 and a name ending in 5.
@@ -634,7 +635,7 @@ namespace TorvoVo.nodes
             CalculationLog.Add("   Zloz =  nDaysRecovery * 24 * 3600 * fTZV_Ontwerp = {0} * 24 * 3600 * {1} = {2}", nDaysRecovery, fTZV_Ontwerp, Zloz);
 
             TStof ADO_stof = initializeInfluentStof(QMFTwrk, QMFTwrk.Stof, 1000, InfluentTZV, fUsedStoffen, "RWZI ");
-            QMFTwrk.Stof.CopyFrom(ADO_stof);
+            QMFTwrk.Stof.copyfrom(ADO_stof);
             QMFTwrk.Remark = QMFTwrk.Remark + "|Oorspronkelijke lozing vervangen door TZV lozing van RWZI Influent|";
 
             QMFTwrk.V = nDaysRecovery * 86400 * fDwa;

@@ -5,7 +5,6 @@
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using TorvoVo.DataModel;
-using Catfood.Shapefile;
 using Northwoods.Go;
 using System.Windows.Forms.DataVisualization.Charting;
 using TorvoVo.forms;

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using TorvoVo.DataModel;
+using TorvoVo.Database;
 using System.Data;
 
 namespace TorvoVo.nodes
@@ -55,7 +56,7 @@ namespace TorvoVo.nodes
             {
                 rc = false;
                 strError = string.Format("{0}:{1}", this.data.naam.propertyValue, data2.Stoffen.propertyName);
-                TorvoVo.Utility.Calculation.AddPropertyError(strError);
+                Calculation.AddPropertyError(strError);
             }
             return rc;
         }
@@ -184,7 +185,7 @@ namespace TorvoVo.nodes
                     // With the questionnaire enabled, the frequency comes from the row's frequency
                     // table through Questionnaire.GetFrequency; otherwise element [1, 1] of that
                     // table is used. Either result is scaled by frequentie.
-                    if (TorvoVo.Utility.Calculation.CalculationWithQuestionnaire)
+                    if (Calculation.CalculationWithQuestionnaire)
                     {
                         QMFTnw.F = Questionnaire.GetFrequency(Constant.TOSC.Frequenties[TOSCrow]) * frequentie;
                     }
@@ -208,7 +209,7 @@ namespace TorvoVo.nodes
                         TOSCrow = 6;
                         QMFTnw = QMFT.Copy();
                         QMFTnw.ss = ss;
-                        if (TorvoVo.Utility.Calculation.CalculationWithQuestionnaire)
+                        if (Calculation.CalculationWithQuestionnaire)
                         {
                             QMFTnw.F = Questionnaire.GetFrequency(Constant.TOSC.Frequenties[TOSCrow]) * frequentie;
                         }

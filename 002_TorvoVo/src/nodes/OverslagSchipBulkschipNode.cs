@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using TorvoVo.DataModel;
+using TorvoVo.Database;
 using TorvoVo.Resources;
 using Northwoods.Go;
 using TorvoVo.Utility;
@@ -82,7 +83,7 @@ namespace TorvoVo.nodes
             DataModel.TStofstroomosschipbulk stof = null;
             List<Components> Components = DataProvider.Components.ToList();
 
-            Components tempComponent = null;
+            Database.Components tempComponent = null;
 
             string[] subCols = null;
             if (tempData.StoffenSubData.Rows.Count > 0)

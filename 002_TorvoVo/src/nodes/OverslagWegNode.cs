@@ -8,6 +8,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using Northwoods.Go;
 using TorvoVo.Utility;
 using TorvoVo.DataModel;
+using TorvoVo.Database;
 using TorvoVo.Properties;
 using TorvoVo.Resources;
 
@@ -29,7 +30,7 @@ namespace TorvoVo.nodes
 
             this.Resizable = false;
             Label.Editable = true; //allow user to edit node label
-            Icon.Size = RisicoUnitNode.Icon_Default_Size;
+            Icon.Size = Icon_Default_Size;
             this.ToolTipText = GeneralForm.Node_TooltipFor + GeneralForm.Node_TransferRoad;
 
             GoGeneralNodePort gport = (GoGeneralNodePort)this.Ports.ElementAt(0);
@@ -65,7 +66,7 @@ namespace TorvoVo.nodes
                 Calculation.AddPropertyError(tempErrorMessage);
             }
             
-            if (tempOverslagWegData.afsluiterDoorstromen.propertyValue == TAfsluiterSet.NietIngevuld.ToString())
+            if (tempOverslagWegData.afsluiterDoorstromen.propertyValue == ((int)TAfsluiterSet.NietIngevuld).ToString())
             {
                 isAllFilled = false;
                 tempErrorMessage = string.Format("{0}:{1}", this.data.naam.propertyValue, tempOverslagWegData.afsluiterDoorstromen.propertyName);

@@ -18,8 +18,6 @@ using System.Resources;
 using Northwoods.Go;
 using TorvoVo.Database;
 using TorvoVo.DataModel;
-using TorvoVo.DataProvider;
-using TorvoVo.MapObjects;
 using TorvoVo.Utility;
 using i = TorvoVo.Resources.GeneralForm;
 using int16 = System.Int16;
@@ -103,9 +101,9 @@ namespace TorvoVo.nodes
 
                     // Unit nodes recurse with the branch record and water-system nodes compute
                     // effects; a target of any other kind receives nothing.
-                    if (ProteusUnitNode.InheritsFrom(nextnodeChannel1.GetType(), typeof(ProteusUnitNode)))
+                    if (InheritsFrom(nextnodeChannel1.GetType(), typeof(ProteusUnitNode)))
                         (nextnodeChannel1 as ProteusUnitNode).BerekenOntwikkelingen(QMFTnDs);
-                    else if (ProteusUnitNode.InheritsFrom(nextnodeChannel1.GetType(), typeof(WaterSystemUnitNode)))
+                    else if (InheritsFrom(nextnodeChannel1.GetType(), typeof(WaterSystemUnitNode)))
                         (nextnodeChannel1 as WaterSystemUnitNode).BerekenEffecten(QMFTnDs);
                 }
                 else
@@ -151,9 +149,9 @@ namespace TorvoVo.nodes
                     if (QMFTnBf.AppendPathSuccess(1, (nextnodeChannel2 as APUNode).data.id) == false)
                         return 7;
                     Utility.CalculationLog.LogMethodName("   Buffering calling next unit with QMFTnw: ", QMFTnBf);
-                    if (ProteusUnitNode.InheritsFrom(nextnodeChannel2.GetType(), typeof(ProteusUnitNode)))
+                    if (InheritsFrom(nextnodeChannel2.GetType(), typeof(ProteusUnitNode)))
                         (nextnodeChannel2 as ProteusUnitNode).BerekenOntwikkelingen(QMFTnBf);
-                    else if (ProteusUnitNode.InheritsFrom(nextnodeChannel2.GetType(), typeof(WaterSystemUnitNode)))
+                    else if (InheritsFrom(nextnodeChannel2.GetType(), typeof(WaterSystemUnitNode)))
                         (nextnodeChannel2 as WaterSystemUnitNode).BerekenEffecten(QMFTnBf);
                 }
                 else
@@ -192,9 +190,9 @@ namespace TorvoVo.nodes
                     if (QMFTIn.AppendPathSuccess(0, (nextnodeChannel3 as APUNode).data.id) == false)
                         return 7;
                     Utility.CalculationLog.LogMethodName("   Overstromen calling next unit with QMFTIn: ", QMFTIn);
-                    if (ProteusUnitNode.InheritsFrom(nextnodeChannel3.GetType(), typeof(ProteusUnitNode)))
+                    if (InheritsFrom(nextnodeChannel3.GetType(), typeof(ProteusUnitNode)))
                         (nextnodeChannel3 as ProteusUnitNode).BerekenOntwikkelingen(QMFTIn);
-                    else if (ProteusUnitNode.InheritsFrom(nextnodeChannel3.GetType(), typeof(WaterSystemUnitNode)))
+                    else if (InheritsFrom(nextnodeChannel3.GetType(), typeof(WaterSystemUnitNode)))
                         (nextnodeChannel3 as WaterSystemUnitNode).BerekenEffecten(QMFTIn);
                 }
                 else
@@ -494,7 +492,7 @@ namespace TorvoVo.nodes
             #region AfsluiterSet
             // Checks the display value, while BerekenOntwikkelingen parses the standard value of
             // the same property.
-            if (od.afsluiterDoorstromen.propertyValue == TAfsluiterSet.NietIngevuld.ToString())
+            if (od.afsluiterDoorstromen.propertyValue == ((int)TAfsluiterSet.NietIngevuld).ToString())
             {
                 allFieldsFilled = false;
                 s = string.Format("{0}:{1}", data.naam.propertyValue, od.afsluiterDoorstromen.propertyName); //add to error list
@@ -531,8 +529,8 @@ namespace TorvoVo.nodes
             TStofstroomoverslag ss = null;
 
             //Get component class for database (only once is required)
-            List<Components> Components = DataProvider.DataProvider.Components.ToList();
-            Components component = null;
+            List<Components> Components = DataProvider.Components.ToList();
+            Database.Components component = null;
 
             //Get conversion information from first row (header has no information)
             string[] convertInfo = null; // Qw, Mw, Vw

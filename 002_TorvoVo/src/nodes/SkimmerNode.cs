@@ -62,19 +62,19 @@ namespace TorvoVo.nodes
             double bergvolume = Convert.ToDouble((this.data as ProteusUnitData).bergendVolume.propertyStandardValue);
           
             double afvoerdebietDrijflaag = Convert.ToDouble((data as SkimmerData).afvoerdebietDrijflaag.propertyStandardValue);
-            Add($"Skimmer Stof.dichtheid: {QMFTIn.Stof.Dichtheid}, Stof.Oplosbaarheid: {QMFTIn.Stof.Oplosbaarheid}");
+            Utility.CalculationLog.Add($"Skimmer Stof.dichtheid: {QMFTIn.Stof.Dichtheid}, Stof.Oplosbaarheid: {QMFTIn.Stof.Oplosbaarheid}");
             // Only a substance with Dichtheid below 1000 and Oplosbaarheid below 100 is held back;
             // any other substance is passed on whole.
             if (QMFTIn.Stof.Dichtheid < 1000 && QMFTIn.Stof.Oplosbaarheid < 100)
             {
-                Add($" Skimmer (QMFTIn.Stof.Dichtheid < 1000) && (QMFTIn.Stof.Oplosbaarheid < 100)");
+                Utility.CalculationLog.Add($" Skimmer (QMFTIn.Stof.Dichtheid < 1000) && (QMFTIn.Stof.Oplosbaarheid < 100)");
                 // The passing volume is the inflow minus the stored volume and what
                 // afvoerdebietDrijflaag carries off during T: for V 50, bergvolume 20,
                 // afvoerdebiet 0.5 and T 40 it is 50 - (20 + 20) = 10, and a result of 0 or less
                 // forwards nothing.
                 V = QMFTIn.V - (bergvolume + afvoerdebietDrijflaag * QMFTIn.T);
-                Add($"Skimmer (bergendVolume + afvoerdebietDrijflaag * QMFTIn.T): {(bergvolume + afvoerdebietDrijflaag * QMFTIn.T)}");
-                Add($"Skimmer doorgestroomd volume{V}");
+                Utility.CalculationLog.Add($"Skimmer (bergendVolume + afvoerdebietDrijflaag * QMFTIn.T): {(bergvolume + afvoerdebietDrijflaag * QMFTIn.T)}");
+                Utility.CalculationLog.Add($"Skimmer doorgestroomd volume{V}");
 
                 if (V > 0)
                 {

@@ -9,7 +9,6 @@ using System.Linq;
 
 using Northwoods.Go;
 
-using TorvoVo.nodes.PartialSelfDefinedNodes;
 using TorvoVo.DataModel;
 using TorvoVo.Utility;
 

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TorvoVo.DataModel;
+using TorvoVo.Database;
 using Microsoft.SqlServer.Server;
 using System.Data;
-using TorvoVo.DataModel.Constant;
 using Northwoods.Go;
 
 namespace TorvoVo.nodes

@@ -15,7 +15,6 @@ using System.Linq;
 using TorvoVo.DataModel;
 using TorvoVo.Utility;
 using TorvoVo.Resources;
-using TorvoVo.power;
 using System.Windows.Forms;
 
 namespace TorvoVo.nodes

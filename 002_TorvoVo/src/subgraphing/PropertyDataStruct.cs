@@ -3,10 +3,11 @@
  * unit, the lists of allowed values and units, plus flags and an optional button for the property
  * editor. propertyStandardValue converts the text to the standard unit through UnitHelper, and
  * PropertyValueDescription maps an enum value to its description through EnumHelper. Both fall
- * back to the raw text when the data they need is absent. The five constructors differ only in
+ * back to the raw text when the data they need is absent. The six constructors differ only in
  * which flags and extras they set.
  */
 using TorvoVo.Utility;
+using TorvoVo.DataModel;
 using TorvoVo.Resources;
 using System.Collections.Generic;
 using System;
@@ -127,6 +128,14 @@ namespace TorvoVo.subgraphing
                 return this.propertyValue;
             }
         }
+        /// <summary>
+        /// A property with no value or unit list; value and unit may be left out.
+        /// </summary>
+        public PropertyDataStruct(string name, string value = null, string unit = null)
+            : this(name, value, unit, null, null)
+        {
+        }
+
         public PropertyDataStruct(string name, string value, string unit, 
             Dictionary<string, string> valueEnum, Dictionary<string, string> unitEnum)
         {

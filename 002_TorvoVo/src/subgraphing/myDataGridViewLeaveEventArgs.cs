@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using TorvoVo;
 using Northwoods.Go;
-using Northwoods.Go.Tools;
 namespace TorvoVo.subgraphing
 {
    public class myDataGridViewLeaveEventArgs

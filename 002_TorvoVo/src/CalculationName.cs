@@ -1,0 +1,18 @@
+/*
+ * Modal dialog shown before a calculation without questionnaire, asking for a name for the run.
+ * MainForm only waits for it to close.
+ */
+using System.Windows.Forms;
+using TorvoVo.Resources;
+
+namespace TorvoVo
+{
+    public partial class CalculationName : Form
+    {
+        public CalculationName()
+        {
+            InitializeComponent();
+            Lb_Name.Text = CalculationMSG.EnterCalculationText;
+        }
+    }
+}
