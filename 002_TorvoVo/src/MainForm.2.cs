@@ -25,7 +25,6 @@ using TorvoVo.Properties;
 using TorvoVo.Resources;
 using TorvoVo.Database;
 using TorvoVo.forms;
-using TorvoVo.reports;
 using WeifenLuo.WinFormsUI.Docking;
 using TorvoVo.subgraphing; // Docking namespaces
 

@@ -17,8 +17,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Northwoods.Go;
-using TorvoVo.common;
-using TorvoVo.Data;
 using TorvoVo.forms;
 using TorvoVo.nodes;
 using TorvoVo.Resources;
@@ -655,12 +653,11 @@ namespace TorvoVo
             questionsTableAdapter.Update(questionsTable);
 
             
-            SqlCeHelper helper = new SqlCeHelper();
-            helper.UpdateTablesProject(dsConnectionString);
-            helper.SaveVersionNo(dsConnectionString);
+            Database.SqlCeHelper.UpdateTablesProject(dsConnectionString);
+            Database.SqlCeHelper.SaveVersionNo(dsConnectionString);
             // The bottom label mode is stored as its integer value in text form, for example
             // ShortName stored as its enum number.
-            helper.SaveBottomNameType(dsConnectionString, ((int)BottomLabelType).ToString());
+            Database.SqlCeHelper.SaveBottomNameType(dsConnectionString, ((int)BottomLabelType).ToString());
             
             // Path, new-project flag, modified state, title and recent list are updated only after
             // every write above has completed, so an exception during saving leaves them

@@ -14,6 +14,7 @@ using TorvoVo.DataUtils;
 using TorvoVo.Utility;
 using TorvoVo.Utils;
 using TorvoVo.subgraphing;
+using TorvoVo.nodes;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -69,7 +70,7 @@ namespace TorvoVo
             myView.Name = "goProteusDiagramView";
             AppStatus.Initialize(this);
             GoUtils.Register(doc => { MemoryStream ms = new MemoryStream(); ((GraphDoc)doc).Store(ms, ((GraphDoc)doc).Location ?? ""); return ms.ToArray(); });
-            GoUtils.Register(node => GraphDoc.ToGrapDoc(node));
+            GoUtils.Register(node => GraphDoc.Load(new MemoryStream(((APUNode)node).graphDocBuffer), ""));
             GoUtils.Register(() => new GraphView());
             NewToolStripMenuItem_Click(null, null);
             LoadRecentprojectMenu();

@@ -18,6 +18,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace TorvoVo
 {
@@ -520,8 +521,7 @@ namespace TorvoVo
                 HandleVersionCompatibility(myView, DSConnectionTemplate.Replace("[file_path]", filePath));
 
                 DisposeForm(typeof(Questionnaire));
-                SqlCeHelper sqlCe = new SqlCeHelper();
-                int type = int.Parse(sqlCe.GetBottomNameType());
+                int type = int.Parse(Database.SqlCeHelper.GetBottomNameType());
                 BottomLabelType = (UnitBottomLabelType)type;
                 myView.SetBottomLabelText(BottomLabelType);
                 DataProvider.ReloadData();
@@ -540,8 +540,7 @@ namespace TorvoVo
 
         private void HandleVersionCompatibility(GraphView gView, string connectionString)
         {
-            SqlCeHelper sqlCeHelper = new SqlCeHelper();
-            string version = sqlCeHelper.GetProjectVersionNo();
+            string version = Database.SqlCeHelper.GetProjectVersionNo();
             List<string> infomations = VersionUtility.HandleVersionCompatibilty(version, gView, connectionString);
             foreach (string info in infomations)
             {

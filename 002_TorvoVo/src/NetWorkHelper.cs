@@ -86,11 +86,11 @@ namespace TorvoVo
                 GraphDoc graph;
                 if(node.subGraphView != null && node.subGraphView.Document != null)
                 {
-                    graph = node.subGraphView.Document;
+                    graph = node.subGraphView.Doc;
                 }
                 else
                 {
-                    graph = GraphDoc.ToGrapDoc(node);
+                    graph = (GraphDoc)Utils.GoUtils.ToGrapDoc(node);
                 }
                 foreach (var temp in graph)
                 {

@@ -1,5 +1,6 @@
 // Stand-in theme: DockPanelSuite theme packages are not served. A plain ThemeBase that reuses the
-// factories of DockPanelSuite's own default theme and paints a simple tab strip and pane caption.
+// factories of DockPanelSuite's own default theme, paints a simple tab strip and pane caption, and
+// keeps the (empty) auto-hide strip hidden.
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -18,7 +19,6 @@ namespace DockPanelTheme
                 Skin = skin;
             DockPanelExtender d;
             using (var tmp = new DockPanel()) d = tmp.Theme.Extender;
-            Extender.AutoHideStripFactory = d.AutoHideStripFactory;
             Extender.AutoHideWindowFactory = d.AutoHideWindowFactory;
             Extender.DockIndicatorFactory = d.DockIndicatorFactory;
             Extender.DockOutlineFactory = d.DockOutlineFactory;
@@ -29,8 +29,32 @@ namespace DockPanelTheme
             Extender.PaneIndicatorFactory = d.PaneIndicatorFactory;
             Extender.PanelIndicatorFactory = d.PanelIndicatorFactory;
             Extender.WindowSplitterControlFactory = d.WindowSplitterControlFactory;
+            Extender.AutoHideStripFactory = new AutoHideStripFactory();
             Extender.DockPaneStripFactory = new StripFactory();
             Extender.DockPaneCaptionFactory = new CaptionFactory();
+        }
+
+        class AutoHideStripFactory : DockPanelExtender.IAutoHideStripFactory
+        {
+            public AutoHideStripBase CreateAutoHideStrip(DockPanel panel) { return new HiddenAutoHideStrip(panel); }
+        }
+
+        /// <summary>
+        /// The auto-hide strip spans the whole panel and is kept see-through by an empty Region,
+        /// which Mono does not honour, so it would cover the side panels. It draws nothing, so it
+        /// stays hidden.
+        /// </summary>
+        class HiddenAutoHideStrip : AutoHideStripBase
+        {
+            public HiddenAutoHideStrip(DockPanel panel) : base(panel) { Visible = false; }
+
+            protected override int MeasureHeight() { return 0; }
+
+            protected override Rectangle GetTabBounds(Tab tab) { return Rectangle.Empty; }
+
+            protected override IDockContent HitTest(Point point) { return null; }
+
+            protected override void SetVisibleCore(bool value) { base.SetVisibleCore(false); }
         }
 
         class StripFactory : DockPanelExtender.IDockPaneStripFactory

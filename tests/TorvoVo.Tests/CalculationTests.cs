@@ -67,34 +67,46 @@ namespace TorvoVo.Tests
             return river;
         }
 
-        private static RivierNode Run(string tankVolume)
+        private DoWorkEventArgs Run(GraphDoc doc)
         {
-            GraphDoc doc = new GraphDoc();
-            RivierNode river = BuildChain(doc, tankVolume);
-            GraphView view = Show(doc);
+            InitData();
             BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
             DoWorkEventArgs e = new DoWorkEventArgs(null);
-            new Calculation().RekenMR(CultureInfo.CurrentUICulture, view, null, worker, e);
-            Assert.IsNull(e.Result);
-            return river;
+            new Calculation().RekenMR(CultureInfo.CurrentUICulture, Show(doc), null, worker, e);
+            return e;
         }
 
-        [Test]
-        public void StoredSpillReachesTheRiverWithEffects()
+        private void InitData()
         {
             InitDB();
             CommonPath.Initialize();
             DataProvider.Components = new[] { new Components { Name = "olie", ComponentID = 1, Vlampunt = "K3", Dichtheid = 800, Oplosbaarheid = 1, BZV = 0, DampDruk = 100, MolecuulMassa = 0.2 } };
             Constant.OTC.freqInstantaanFalen[1, 1] = 1e-4;
+        }
 
-            RivierNode river = Run("20");
+        [Test]
+        public void StoredSpillReachesTheRiverWithEffects()
+        {
+            GraphDoc doc = new GraphDoc(), larger = new GraphDoc();
+            RivierNode river = BuildChain(doc, "20"), largerRiver = BuildChain(larger, "40");
+            Assert.IsNull(Run(doc).Result);
             Assert.IsNotEmpty(river.QmftContainer);
             Assert.IsTrue(river.QmftContainer.All(q => q.F > 0 && q.M > 0 && q.V > 0 && q.T > 0));
             Assert.IsNotEmpty(river.EffectContainer);
             double mass = river.QmftContainer.Sum(q => q.M);
 
-            RivierNode larger = Run("40");
-            Assert.AreEqual(2 * mass, larger.QmftContainer.Sum(q => q.M), 1e-6 * mass);
+            Assert.IsNull(Run(larger).Result);
+            Assert.AreEqual(2 * mass, largerRiver.QmftContainer.Sum(q => q.M), 1e-6 * mass);
+        }
+
+        [Test]
+        public void AnErrorInAUnitEndsTheRunWithItsMessage()
+        {
+            GraphDoc doc = new GraphDoc();
+            RivierNode river = BuildChain(doc, "20");
+            ((BulkOpslagData)doc.OfType<BulkOpslagNode>().Single().data).Oppervlak.propertyValue = "1";
+            Assert.AreEqual(TorvoVo.Resources.CalculationMSG.TankSurfaceError, Run(doc).Result);
+            Assert.IsEmpty(river.QmftContainer);
         }
 
         [Test]

@@ -227,10 +227,10 @@ namespace TorvoVo.Tests
             DataView parts = (DataView)Find<DataGridView>(form, "dgvMixture").DataSource;
             foreach (DataRow component in new[] { a, b })
             {
-                DataRowView part = parts.AddNew();
+                DataRow part = parts.Table.NewRow();
                 part["MixComponentID"] = component["ComponentID"];
                 part["Massafractie"] = 50.0;
-                part.EndEdit();
+                parts.Table.Rows.Add(part);
             }
             Click(form, "btnAccept");
 

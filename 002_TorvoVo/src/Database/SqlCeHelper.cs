@@ -628,6 +628,33 @@ namespace TorvoVo.Database
         }
 
         /// <summary>
+        /// Stores the ReleaseNo setting as the Version property, passed as a parameter so it needs
+        /// no quoting; a missing setting is stored as an empty string. If there is no Version row,
+        /// nothing changes. Errors are logged with their stack trace and not rethrown.
+        /// </summary>
+        public static void SaveVersionNo(string connectionString)
+        {
+            try
+            {
+                using (SqlCeConnection conn = OpenConnection(connectionString))
+                using (SqlCeCommand cmd = new SqlCeCommand("update  ProjectProperty set PropertyValue = @version where PropertyName = 'Version'", conn))
+                {
+                    cmd.Parameters.AddWithValue("@version", Utility.AppConfigHelper.GetValue("ReleaseNo") ?? string.Empty);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            catch (Exception ex)
+            {
+                Utility.LogHelper.LogError("Save language error:" + ex.StackTrace);
+            }
+        }
+
+        public static void SaveBottomNameType(string connectionString, string nametype)
+        {
+
+        }
+
+        /// <summary>
         /// Check if all data rows are new.
         /// </summary>
         /// <param name="dt"></param>

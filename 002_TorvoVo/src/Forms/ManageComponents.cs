@@ -40,7 +40,7 @@ namespace TorvoVo.forms
 
         private void ManageComponents_Load(object sender, EventArgs e)
         {
-            dgvComponents.DataSource = new DataView(componentsDt, "", "Name", DataViewRowState.CurrentRows);
+            dgvComponents.DataSource = new DataView(componentsDt);
             dgvComponents.Columns["ComponentID"].ReadOnly = true;
             dgvComponents.Columns["isMixture"].ReadOnly = true;
 
@@ -130,6 +130,9 @@ namespace TorvoVo.forms
                 return;
             BindingContext[dgvComponents.DataSource].EndCurrentEdit();
             BindingContext[dgvMixture.DataSource].EndCurrentEdit();
+            // A constituent row left without a substance (the grid's new row) is dropped.
+            foreach (DataRow row in mixtureDt.Select("MixComponentID is null"))
+                row.Delete();
             if (!ValidateComponents())
                 return;
 

@@ -22,7 +22,7 @@ using System.Globalization;
 namespace TorvoVo.nodes
 {
     [Serializable]
-    public abstract class APUNode : GoGeneralNode
+    public abstract class APUNode : GoGeneralNode, BaseModel.IAPUNode
     {
         public String Identity { get; set; }
         public TRecept Recepten { get; set; }    

@@ -147,6 +147,8 @@ namespace TorvoVo.subgraphing
             grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             grid.EditMode = DataGridViewEditMode.EditOnEnter;
             grid.ReadOnly = property.propertyReadOnly;
+            grid.DefaultCellStyle.SelectionBackColor = System.Drawing.SystemColors.Window;
+            grid.DefaultCellStyle.SelectionForeColor = System.Drawing.SystemColors.WindowText;
 
             grid.Columns.Add(new DataGridViewTextBoxColumn { ReadOnly = true, FillWeight = 45 });
             grid.Columns.Add(HasItems(property.propertyUnitEnum) ? ComboColumn(property.propertyUnitEnum)
