@@ -3,19 +3,18 @@ using System.IO;
 using System.Linq;
 using Northwoods.Go;
 using NUnit.Framework;
+using TorvoVo.nodes;
 
 namespace TorvoVo.Tests
 {
-    // The diagram model through the program's GraphDoc and GraphLink. The units are plain
-    // GoGeneralNodes (the base of the program's APUNode) with one left and two right ports.
+    // The diagram model through the program's GraphDoc, GraphLink and a unit (a sewer: one left
+    // port, three right ports).
     [TestFixture]
     public class GoModelTests
     {
-        private static GoGeneralNode Unit(string name)
+        private static GoGeneralNode Add(GraphDoc doc, float x, float y)
         {
-            GoGeneralNode n = new GoGeneralNode();
-            n.Initialize(null, "", "", name, 1, 2);
-            return n;
+            return (GoGeneralNode)doc.addCopyGoObject(new RioolNode(), new PointF(x, y));
         }
 
         private static GraphLink Connect(GraphDoc doc, GoGeneralNode from, GoGeneralNode to)
@@ -31,8 +30,8 @@ namespace TorvoVo.Tests
         public void StoreAndLoad_KeepNodesPortsLinksAndLayers()
         {
             GraphDoc doc = new GraphDoc();
-            GoGeneralNode a = (GoGeneralNode)doc.addCopyGoObject(Unit("A"), new PointF(50, 50));
-            GoGeneralNode b = (GoGeneralNode)doc.addCopyGoObject(Unit("B"), new PointF(250, 80));
+            GoGeneralNode a = Add(doc, 50, 50);
+            GoGeneralNode b = Add(doc, 250, 80);
             Connect(doc, a, b);
 
             MemoryStream stream = new MemoryStream();
@@ -40,16 +39,15 @@ namespace TorvoVo.Tests
             stream.Position = 0;
             GraphDoc loaded = GraphDoc.Load(stream, "project");
 
-            GoGeneralNode la = loaded.OfType<GoGeneralNode>().Single(n => n.Text == "A");
-            GoGeneralNode lb = loaded.OfType<GoGeneralNode>().Single(n => n.Text == "B");
+            GoGeneralNode la = loaded.OfType<RioolNode>().Single(n => n.PartID == a.PartID);
+            GoGeneralNode lb = loaded.OfType<RioolNode>().Single(n => n.PartID == b.PartID);
             GraphLink link = loaded.OfType<GraphLink>().Single();
             Assert.AreEqual("Links", link.Layer.Identifier);
             Assert.AreSame(loaded.LinksLayer, link.Layer);
             Assert.AreSame(la.GetRightPort(0), link.FromPort);
             Assert.AreSame(lb, link.ToNode);
             Assert.AreEqual(1, lb.Ports.First().LinksCount);
-            Assert.AreEqual(3, la.Ports.Count);
-            Assert.AreEqual(a.PartID, la.PartID);
+            Assert.AreEqual(4, la.Ports.Count);
             Assert.IsFalse(loaded.IsModified);
         }
 
@@ -57,9 +55,10 @@ namespace TorvoVo.Tests
         public void Transaction_UndoesAndRedoesAsOneStep()
         {
             GraphDoc doc = new GraphDoc();
-            GoGeneralNode a = (GoGeneralNode)doc.addCopyGoObject(Unit("A"), new PointF(50, 50));
-            GoGeneralNode b = (GoGeneralNode)doc.addCopyGoObject(Unit("B"), new PointF(250, 80));
+            GoGeneralNode a = Add(doc, 50, 50);
+            GoGeneralNode b = Add(doc, 250, 80);
             PointF start = a.Position;
+            string name = a.Text;
 
             doc.StartTransaction();
             a.Position = new PointF(400, 400);
@@ -70,7 +69,7 @@ namespace TorvoVo.Tests
             Assert.AreEqual("several", doc.UndoManager.UndoPresentationName);
             doc.Undo();
             Assert.AreEqual(start, a.Position);
-            Assert.AreEqual("A", a.Text);
+            Assert.AreEqual(name, a.Text);
             Assert.IsNull(link.Document);
             Assert.AreEqual(0, b.Ports.First().LinksCount);
             Assert.AreEqual("AddCopy Object", doc.UndoManager.UndoPresentationName);
@@ -86,10 +85,11 @@ namespace TorvoVo.Tests
         public void AddCopy_GivesAnIndependentCopy()
         {
             GraphDoc doc = new GraphDoc();
-            GoGeneralNode a = (GoGeneralNode)doc.addCopyGoObject(Unit("A"), new PointF(50, 50));
-            GoGeneralNode b = (GoGeneralNode)doc.addCopyGoObject(Unit("B"), new PointF(250, 80));
+            GoGeneralNode a = Add(doc, 50, 50);
+            GoGeneralNode b = Add(doc, 250, 80);
             Connect(doc, a, b);
 
+            string name = a.Text;
             GoGeneralNode copy = (GoGeneralNode)doc.addCopyGoObject(a, new PointF(100, 300));
             Assert.AreEqual(new PointF(100, 300), copy.Icon.Center);
             copy.Text = "copy";
@@ -97,10 +97,11 @@ namespace TorvoVo.Tests
             copy.Position = new PointF(500, 500);
 
             Assert.AreNotEqual(a.PartID, copy.PartID);
-            Assert.AreEqual("A", a.Text);
+            Assert.AreEqual(name, a.Text);
             Assert.AreNotEqual(Color.Red, a.GetRightPort(1).BrushColor);
             Assert.AreEqual(new PointF(50, 50), a.Icon.Center);
-            Assert.AreEqual(3, copy.Ports.Count);
+            Assert.IsInstanceOf<RioolNode>(copy);
+            Assert.AreEqual(4, copy.Ports.Count);
             Assert.AreEqual(0, copy.GetRightPort(0).LinksCount);
             Assert.AreEqual(1, a.GetRightPort(0).LinksCount);
         }

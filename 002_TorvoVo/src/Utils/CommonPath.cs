@@ -135,7 +135,7 @@ namespace TorvoVo.Utils
             {
                 // Overwrite is true, so each start replaces the user copies with the shipped
                 // files.
-                file.CopyTo(userAppData + "\\" + file.Name, true);
+                file.CopyTo(System.IO.Path.Combine(userAppData, file.Name), true);
             }
         }
 
