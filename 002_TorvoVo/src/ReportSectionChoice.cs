@@ -38,7 +38,7 @@ namespace TorvoVo
         private void Btn_OK_Click(object sender, EventArgs e)
         {
             UserSettingHelper.SetReportSelection(string.Join(",", Clb_Sections.CheckedIndices.Cast<int>().Select(i => i + 1)), true);
-            Process.Start(WriteReport());
+            Process.Start("xdg-open", "\"" + WriteReport() + "\"");
             Close();
         }
 

@@ -48,6 +48,15 @@ namespace TorvoVo.Tests
         }
 
         [Test]
+        public void ConstantsComeFromTheDatabase()
+        {
+            OpenProject();
+            Assert.AreEqual(0.61f, Constant.doorstroomcoeff);
+            // The row is typed float; the fallback passed here is a double.
+            Assert.AreEqual(0.00016666667f, (float)Constant.GetConstant("QPerA", 0d), 1e-12);
+        }
+
+        [Test]
         public void UnitHelperConvertsThroughTheSIUnit()
         {
             OpenProject();
@@ -74,6 +83,15 @@ namespace TorvoVo.Tests
             Components saved = new ProteusEntities(SqlCeHelper.GetDataSource(target)).Components.Single();
             Assert.AreEqual("ethanol", saved.Name);
             Assert.AreEqual(789d, saved.Dichtheid);
+        }
+
+        [Test]
+        public void TheTemplateHoldsAnEmptyDiagram()
+        {
+            string path = NewProject();
+            Networks network = new ProteusEntities(SqlCeHelper.GetDataSource(path)).Networks.OrderBy(item => item.ID).First();
+            GraphDoc doc = GraphDoc.Load(new MemoryStream(Convert.FromBase64String(network.UnitsNetString)), path);
+            Assert.AreEqual(0, doc.Count);
         }
 
         [Test]

@@ -1,7 +1,7 @@
 /*
- * Drives the diagram view with simulated mouse input: a link drawn between two units' ports, the
- * direction rule and the single-link rule of ports, and printing a diagram page by page.
- * (The program's GraphView does not compile yet, so these run on the view it derives from.)
+ * Drives the main window's diagram view (a GraphView with a GraphDoc) with simulated mouse input:
+ * a link drawn between two units' ports, the direction and single-link rules of ports, and
+ * printing the diagram page by page with the view's page numbers.
  */
 using System.Collections.Generic;
 using System.Drawing;
@@ -11,100 +11,93 @@ using System.Reflection;
 using System.Windows.Forms;
 using Northwoods.Go;
 using NUnit.Framework;
+using TorvoVo.nodes;
 
 namespace TorvoVo.Tests
 {
     [TestFixture]
     public class GoViewTests
     {
-        private class TestView : GoView
+        private MainForm form;
+        private GraphView view;
+
+        [OneTimeSetUp]
+        public void Start()
         {
-            public int Decorations;
-
-            public void Drag(PointF from, PointF to)
-            {
-                Point a = ConvertDocToView(from), b = ConvertDocToView(to);
-                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, a.X, a.Y, 0));
-                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, (a.X + b.X) / 2, (a.Y + b.Y) / 2, 0));
-                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, b.X, b.Y, 0));
-                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, b.X, b.Y, 0));
-            }
-
-            public PrintDocument MakePrintDocument() { return CreatePrintDocument(); }
-
-            protected override void PrintDecoration(Graphics g, PrintPageEventArgs e, int hpnum, int hpmax, int vpnum, int vpmax)
-            {
-                Decorations++;
-            }
+            form = MainFormHarness.Start();
+            view = MainFormHarness.Get<GraphView>(form, "myView");
         }
 
-        private TestView view;
+        [OneTimeTearDown]
+        public void Stop() { MainFormHarness.Stop(form); }
 
         [SetUp]
-        public void SetUp()
+        public void NewDocument() { view.Document = new GraphDoc(); }
+
+        private APUNode Place(APUNode prototype, float x, float y)
         {
-            view = new TestView();
-            view.Document.UndoManager = new GoUndoManager();
+            return (APUNode)view.Doc.addCopyGoObject(prototype, new PointF(x, y));
         }
 
-        [TearDown]
-        public void TearDown() { view.Dispose(); }
-
-        private GoGeneralNode AddUnit(float x, float y, int inPorts, int outPorts)
-        {
-            GoGeneralNode unit = new GoGeneralNode();
-            unit.Initialize(null, "", "", "unit", inPorts, outPorts);
-            unit.Icon.Size = new SizeF(40, 40);
-            unit.Position = new PointF(x, y);
-            view.Document.Add(unit);
-            return unit;
-        }
-
-        // the first left (input) port: left ports come first
-        private static GoGeneralNodePort InPort(GoGeneralNode unit)
+        private static GoGeneralNodePort InPort(APUNode unit)
         {
             return (GoGeneralNodePort)unit.Ports.First();
         }
 
-        [Test]
-        public void DrawingFromAnOutputPortToAnInputPortLinksThem()
+        private void Mouse(string handler, int clicks, Point p)
         {
-            GoGeneralNode a = AddUnit(50, 50, 0, 3), b = AddUnit(250, 120, 1, 0);
-            view.Drag(a.GetRightPort(1).Center, InPort(b).Center);
+            MainFormHarness.Call(view, handler, new MouseEventArgs(MouseButtons.Left, clicks, p.X, p.Y, 0));
+        }
 
-            IGoLink link = view.Document.OfType<IGoLink>().Single();
-            Assert.AreSame(a.GetRightPort(1), link.FromPort);
-            Assert.AreSame(InPort(b), link.ToPort);
-            Assert.AreSame(view.Document.LinksLayer, link.GoObject.Layer);
+        private void Drag(GoObject from, GoObject to)
+        {
+            Point a = view.ConvertDocToView(from.Center), b = view.ConvertDocToView(to.Center);
+            Mouse("OnMouseDown", 1, a);
+            Mouse("OnMouseMove", 0, new Point((a.X + b.X) / 2, (a.Y + b.Y) / 2));
+            Mouse("OnMouseMove", 0, b);
+            Mouse("OnMouseUp", 1, b);
+        }
+
+        [Test]
+        public void DrawingFromAnOutputPortToAnInputPortLinksTheUnits()
+        {
+            APUNode sewer = Place(new RioolNode(), 50, 50), estuary = Place(new EstuariumNode(), 300, 150);
+            Drag(sewer.GetRightPort(0), InPort(estuary));
+
+            GraphLink link = view.Document.OfType<GraphLink>().Single();
+            Assert.AreSame(sewer.GetRightPort(0), link.FromPort);
+            Assert.AreSame(InPort(estuary), link.ToPort);
+            Assert.AreSame(view.Document.LinksLayer, link.Layer);
         }
 
         [Test]
         public void ALinkDrawnFromAnInputPortStartsAtTheOutputPort()
         {
-            GoGeneralNode a = AddUnit(50, 50, 0, 1), b = AddUnit(250, 120, 1, 0);
-            view.Drag(InPort(b).Center, a.GetRightPort(0).Center);
+            APUNode sewer = Place(new RioolNode(), 50, 50), estuary = Place(new EstuariumNode(), 300, 150);
+            Drag(InPort(estuary), sewer.GetRightPort(1));
 
-            IGoLink link = view.Document.OfType<IGoLink>().Single();
-            Assert.AreSame(a.GetRightPort(0), link.FromPort);
-            Assert.AreSame(InPort(b), link.ToPort);
+            GraphLink link = view.Document.OfType<GraphLink>().Single();
+            Assert.AreSame(sewer.GetRightPort(1), link.FromPort);
+            Assert.AreSame(InPort(estuary), link.ToPort);
         }
 
         [Test]
-        public void ASingleLinkPortRefusesASecondLink()
+        public void AnOccupiedSingleLinkPortTakesNoSecondLink()
         {
-            GoGeneralNode a = AddUnit(50, 50, 0, 1), b = AddUnit(250, 50, 1, 0), c = AddUnit(250, 150, 1, 0);
-            a.GetRightPort(0).IsValidSingleLink = true;
-            view.Drag(a.GetRightPort(0).Center, InPort(b).Center);
-            view.Drag(InPort(c).Center, a.GetRightPort(0).Center);
+            APUNode sewer = Place(new RioolNode(), 50, 50);
+            APUNode first = Place(new EstuariumNode(), 300, 50), second = Place(new EstuariumNode(), 300, 200);
+            Drag(sewer.GetRightPort(0), InPort(first));
+            Drag(InPort(second), sewer.GetRightPort(0));
 
-            Assert.AreEqual(1, view.Document.OfType<IGoLink>().Count());
-            Assert.AreEqual(0, InPort(c).LinksCount);
+            Assert.AreEqual(1, view.Document.OfType<GraphLink>().Count());
+            Assert.AreEqual(0, InPort(second).LinksCount);
         }
 
         // Mono's PrintDocument.Print needs an installed printer, so the test runs the print loop
         // of a PrintController itself: each page is drawn into a bitmap.
-        private static List<Bitmap> PrintToBitmaps(PrintDocument document)
+        private List<Bitmap> PrintToBitmaps()
         {
+            PrintDocument document = (PrintDocument)MainFormHarness.Call(view, "CreatePrintDocument");
             BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
             typeof(PrintDocument).GetMethod("OnBeginPrint", flags).Invoke(document, new object[] { new PrintEventArgs() });
             List<Bitmap> pages = new List<Bitmap>();
@@ -123,30 +116,34 @@ namespace TorvoVo.Tests
             return pages;
         }
 
-        [Test]
-        public void PrintingADiagramGivesAPage()
+        private static bool Drawn(Bitmap page, Rectangle area)
         {
-            AddUnit(50, 50, 0, 1);
-            List<Bitmap> pages = PrintToBitmaps(view.MakePrintDocument());
-
-            Assert.AreEqual(1, pages.Count);
-            Assert.AreEqual(1, view.Decorations);
-            bool drawn = false;
-            for (int x = 100; x < 750 && !drawn; x += 2)
-                for (int y = 100; y < 400 && !drawn; y += 2)
-                    drawn = pages[0].GetPixel(x, y).ToArgb() != Color.White.ToArgb();
-            Assert.IsTrue(drawn, "the unit is drawn on the page");
+            for (int x = area.Left; x < area.Right; x += 2)
+                for (int y = area.Top; y < area.Bottom; y += 2)
+                    if (page.GetPixel(x, y).ToArgb() != Color.White.ToArgb()) return true;
+            return false;
         }
 
         [Test]
-        public void ADiagramWiderThanAPageIsPrintedOnMorePagesEachDecorated()
+        public void PrintingADiagramGivesAPageWithTheUnitAndThePageNumber()
         {
-            AddUnit(0, 0, 0, 1);
-            AddUnit(1000, 0, 1, 0);
-            List<Bitmap> pages = PrintToBitmaps(view.MakePrintDocument());
+            Place(new RioolNode(), 50, 50);
+            List<Bitmap> pages = PrintToBitmaps();
+
+            Assert.AreEqual(1, pages.Count);
+            Assert.IsTrue(Drawn(pages[0], new Rectangle(100, 100, 650, 300)), "the unit");
+            Assert.IsTrue(Drawn(pages[0], new Rectangle(100, 1000, 650, 30)), "the page number under the margin");
+        }
+
+        [Test]
+        public void ADiagramWiderThanAPageIsPrintedOnMorePages()
+        {
+            Place(new RioolNode(), 0, 0);
+            Place(new EstuariumNode(), 1000, 0);
+            List<Bitmap> pages = PrintToBitmaps();
 
             Assert.AreEqual(2, pages.Count);
-            Assert.AreEqual(2, view.Decorations);
+            Assert.IsTrue(Drawn(pages[1], new Rectangle(100, 1000, 650, 30)), "the second page's number");
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using NUnit.Framework;
 using TorvoVo.Database;
@@ -14,7 +15,7 @@ using TorvoVo.Utility;
 namespace TorvoVo.Tests
 {
     [TestFixture]
-    public class ImportTests : TorvoVo.test.NUnitTest
+    public class ImportTests
     {
         // A pipe carrying a known and an unknown substance overflows into a pit, the pit into a river.
         private const string Project =
@@ -37,13 +38,6 @@ namespace TorvoVo.Tests
             "<Link ShapeId='11' FromNodeShapeId='8' FromNodePort='1' ToNodeShapeId='9' ToNodePort='0'/>" +
             "</Project>";
 
-        [OneTimeSetUp]
-        public void Setup()
-        {
-            InitDB();
-            DataProvider.Components = new[] { new Components { Name = "olie", ComponentID = 1 } };
-        }
-
         private static DoWorkEventArgs Import(string file)
         {
             DoWorkEventArgs e = new DoWorkEventArgs(null);
@@ -51,6 +45,7 @@ namespace TorvoVo.Tests
             return e;
         }
 
+        // The started program runs the import on its worker, as its menu item does after the file dialog.
         [Test]
         public void AP2zFileBecomesADiagramOfItsUnitsValuesAndLinks()
         {
@@ -61,25 +56,42 @@ namespace TorvoVo.Tests
                 byte[] xml = Encoding.UTF8.GetBytes(Project);
                 zip.Write(xml, 0, xml.Length);
             }
+            MainForm form = MainFormHarness.Start();
+            try
+            {
+                DataProvider.Components = new[] { new Components { Name = "olie", ComponentID = 1 } };
+                BackgroundWorker worker = MainFormHarness.Get<BackgroundWorker>(form, "bgwImport");
+                MainFormHarness.Set(form, "importFileName", file);
+                MainFormHarness.Set(form, "importProgressForm", new ImportProgressForm(worker));
+                worker.RunWorkerAsync();
+                while (worker.IsBusy)
+                {
+                    Application.DoEvents();
+                }
 
-            Assert.IsNull(Import(file).Result);
-            GraphDoc doc = ImportOldProjectHelper.doc;
-            LeidingNode pipe = doc.OfType<LeidingNode>().Single();
-            PutNode pit = doc.OfType<PutNode>().Single();
-            RivierNode river = doc.OfType<RivierNode>().Single();
-            Assert.AreEqual("Leiding A", pipe.data.naam.propertyValue);
-            Assert.AreEqual("7", pipe.data.id);
-            Assert.AreEqual(100.5f, pipe.Center.X);
-            Assert.AreEqual(UnitHelper.GetFromStandardValue(250, "Length", "0").ToString(), ((LeidingData)pipe.data).Lengte.propertyValue);
-            Assert.AreEqual(UnitHelper.GetFromStandardValue(12.5, "Volume", "0").ToString(), ((PutData)pit.data).bergendVolume.propertyValue);
-            Assert.AreEqual("Rivier C", river.data.naam.propertyValue);
-            // only the substance the database knows is taken over
-            DataTable stoffen = pipe.data.StoffenSubData;
-            Assert.AreEqual(new[] { "olie" }, stoffen.Rows.Cast<DataRow>().Skip(1).Select(r => r["col01"]).ToArray());
+                GraphDoc doc = MainFormHarness.Get<GraphView>(form, "myView").Doc;
+                Assert.AreSame(ImportOldProjectHelper.doc, doc);
+                LeidingNode pipe = doc.OfType<LeidingNode>().Single();
+                PutNode pit = doc.OfType<PutNode>().Single();
+                RivierNode river = doc.OfType<RivierNode>().Single();
+                Assert.AreEqual("Leiding A", pipe.data.naam.propertyValue);
+                Assert.AreEqual("7", pipe.data.id);
+                Assert.AreEqual(100.5f, pipe.Center.X);
+                Assert.AreEqual(UnitHelper.GetFromStandardValue(250, "Length", "0").ToString(), ((LeidingData)pipe.data).Lengte.propertyValue);
+                Assert.AreEqual(UnitHelper.GetFromStandardValue(12.5, "Volume", "0").ToString(), ((PutData)pit.data).bergendVolume.propertyValue);
+                Assert.AreEqual("Rivier C", river.data.naam.propertyValue);
+                // only the substance the database knows is taken over
+                DataTable stoffen = pipe.data.StoffenSubData;
+                Assert.AreEqual(new[] { "olie" }, stoffen.Rows.Cast<DataRow>().Skip(1).Select(r => r["col01"]).ToArray());
 
-            Assert.AreEqual(2, doc.OfType<GraphLink>().Count());
-            Assert.AreSame(pit, pipe.Destinations.Single());
-            Assert.AreSame(river, pit.Destinations.Single());
+                Assert.AreEqual(2, doc.OfType<GraphLink>().Count());
+                Assert.AreSame(pit, pipe.Destinations.Single());
+                Assert.AreSame(river, pit.Destinations.Single());
+            }
+            finally
+            {
+                MainFormHarness.Stop(form);
+            }
         }
 
         [Test]

@@ -93,7 +93,7 @@ namespace TorvoVo
     {
         public string Unit { get; set; }
         public string UnitType { get; set; }
-        public int Index { get; set; }
+        public int? Index { get; set; }
         /// <summary>A value in this unit times ToSIUnit gives the value in the SI unit of its type.</summary>
         public double? ToSIUnit { get; set; }
         public double? FromSIUnit { get; set; }

@@ -23,6 +23,7 @@ namespace TorvoVo.subgraphing
         public delegate void PropertyValueValidatedDelegate(object s, myDataGridViewCellValidatedEventArgs e);
 
         private object selectedObject;
+        private DataGridView validatingGrid;
         private PropertyValueValidatingDelegate validatingHandlers;
         private PropertyValueValidatedDelegate validatedHandlers;
         private EventHandler unitHandlers;
@@ -169,8 +170,24 @@ namespace TorvoVo.subgraphing
 
             grid.CellValidating += (s, e) =>
             {
-                if (validatingHandlers != null)
-                    validatingHandlers(s, new myDataGridViewCellValidatingEventArgs { MyPropertyBrowser = this, e = e });
+                // Under Mono the grid validates again inside a handler, when the handler ends the
+                // edit or its message box takes the focus; that inner round is refused, the outer
+                // one decides.
+                if (validatingGrid == grid)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+                validatingGrid = grid;
+                try
+                {
+                    if (validatingHandlers != null)
+                        validatingHandlers(s, new myDataGridViewCellValidatingEventArgs { MyPropertyBrowser = this, e = e });
+                }
+                finally
+                {
+                    validatingGrid = null;
+                }
             };
             grid.CellValidated += (s, e) =>
             {
