@@ -38,21 +38,31 @@ namespace TorvoVo
                 R.Title_Nitrificatie_remming, R.Title_Overbelasting, R.Title_Weegfactor, R.Title_MSI, R.Title_MSI_nfactored,
                 R.Title_Kwalificatie, R.Title_Opmerking };
             foreach (string caption in captions)
-            {
                 dgvResult.Columns.Add(caption, caption);
-                ToolStripMenuItem item = new ToolStripMenuItem(caption);
-                item.Checked = true;
-                item.CheckOnClick = true;
-                item.Tag = dgvResult.Columns[caption];
-                item.CheckedChanged += ColumnItem_CheckedChanged;
-                Tsmi_Columns.DropDownItems.Add(item);
-            }
 
             foreach (WaterSystemUnitNode node in Calculation.GetAllUnitsIncludeSubNodes(view).OfType<WaterSystemUnitNode>())
             {
                 foreach (Effect effect in node.EffectContainer)
                     AddRow(effect);
             }
+        }
+
+        /// <summary>
+        /// The Columns menu is filled here, on the thread that shows the form: a drop-down made on
+        /// the worker thread does not open.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            foreach (DataGridViewColumn column in dgvResult.Columns)
+            {
+                ToolStripMenuItem item = new ToolStripMenuItem(column.HeaderText);
+                item.Checked = true;
+                item.CheckOnClick = true;
+                item.Tag = column;
+                item.CheckedChanged += ColumnItem_CheckedChanged;
+                Tsmi_Columns.DropDownItems.Add(item);
+            }
+            base.OnLoad(e);
         }
 
         /// <summary>

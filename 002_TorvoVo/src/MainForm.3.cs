@@ -31,16 +31,16 @@ namespace TorvoVo
     public partial class MainForm : Form
     {
         /// <summary>
-        /// Looks up the document layer named by the selected list entry and sets its visibility
-        /// from the checked state reported by GetItemChecked at this point, then calls UpdateViews
-        /// so the views redraw at once.
+        /// Looks up the document layer named by the ticked list entry and sets its visibility
+        /// from the new check state (ItemCheck fires before the list changes), then calls
+        /// UpdateViews so the views redraw at once.
         /// </summary>
         private void Clb_Lagen_ItemCheck(object sender, ItemCheckEventArgs e)
         {
-            object zoekString = myLagen.SelectedItem;
+            object zoekString = myLagen.Items[e.Index];
             if (zoekString != null)
             {
-                if (myLagen.GetItemChecked(myLagen.SelectedIndex))
+                if (e.NewValue == CheckState.Checked)
                 {
                     this.myView.Document.Layers.Find(zoekString).AllowView = true;
                     this.myView.Document.UpdateViews();
@@ -504,7 +504,7 @@ namespace TorvoVo
             }
             ToolStripMenuItem t = sender as ToolStripMenuItem;
             string openName = t.Tag.ToString();
-            // A recent path whose file no longer exists is ignored without a message.
+            // A recent path whose file no longer exists is reported and dropped from the list.
             if (File.Exists(openName))
             {
                 this.OpenProject(openName);
@@ -512,10 +512,18 @@ namespace TorvoVo
                 // IDs that do not clash with existing ones.
                 Calculation.UnitID = Calculation.GetMaxAvailabelUnitID(this.myView);
             }
+            else
+            {
+                MessageBox.Show(string.Format(Resources.MainForm.FileNotExist, openName), CalculationMSG.Error);
+                List<string> recentProjects = GetRecentProjectName();
+                recentProjects.Remove(openName);
+                File.WriteAllLines(Common.GetUserAppPath("RecentProjects"), recentProjects.ToArray());
+                LoadRecentprojectMenu();
+            }
         }
         /// <summary>
-        /// Returns the text after the last backslash: "D:\work\plant" gives "plant", while a path
-        /// with no backslash or an empty input gives "".
+        /// Returns the text after the last directory separator: "D:\work\plant" gives "plant", while a
+        /// path with no separator or an empty input gives "".
         /// </summary>
         private string GetFileNameByFullPath(string fileFullName)
         {
@@ -523,7 +531,7 @@ namespace TorvoVo
             {
                 return "";
             }
-            int index = fileFullName.LastIndexOf(@"\");
+            int index = fileFullName.LastIndexOf(Path.DirectorySeparatorChar);
             if (index >= 0)
             {
                 return fileFullName.Substring(index + 1);

@@ -294,8 +294,11 @@ namespace TorvoVo
 
         private void OpenProject(string fileName)
         {
+            if (!OpenSDF(fileName))
+            {
+                return;
+            }
             this.DataSourceFilePath = fileName;
-            OpenSDF(this.DataSourceFilePath);
             this.IsNewProject = false;
             this.SetDocModified(false);
             LoadAllPanels();
@@ -477,16 +480,15 @@ namespace TorvoVo
         }
         #endregion
         #region SDF文件的打开
-        public void OpenSDF(string filePath)
+        public bool OpenSDF(string filePath)
         {
             try
             {
-                DataProvider.ProteusEntities = new ProteusEntities(EFConnectionTemplate.Replace("[file_path]", filePath));
-                DataProvider.FilePath = filePath;
+                ProteusEntities entities = new ProteusEntities(EFConnectionTemplate.Replace("[file_path]", filePath));
 
-                DataProvider.ProteusEntities.Connection.Open();
-                DataProvider.ProteusEntities.Connection.Close();
-                IOrderedQueryable<Networks> networksQuery = DataProvider.ProteusEntities.Networks.OrderBy(item => item.ID);
+                entities.Connection.Open();
+                entities.Connection.Close();
+                IOrderedQueryable<Networks> networksQuery = entities.Networks.OrderBy(item => item.ID);
                 Networks networks;
                 if (networksQuery == null || networksQuery.Count() < 1)
                 {
@@ -505,6 +507,8 @@ namespace TorvoVo
                 FileStream unitFrawfs = new FileStream(unitFraw, FileMode.Open);
                 TorvoVo.GraphDoc gd = myView.Open(unitFrawfs, unitFraw);
 
+                DataProvider.ProteusEntities = entities;
+                DataProvider.FilePath = filePath;
                 myView.Document = gd;
 
                 string separator;
@@ -534,8 +538,9 @@ namespace TorvoVo
                     error += (t.Message + "\r\n");
                 }
                 MessageBox.Show(error, GeneralForm.MSG_Error);
-                return;
+                return false;
             }
+            return true;
         }
 
         private void HandleVersionCompatibility(GraphView gView, string connectionString)
