@@ -55,10 +55,29 @@ namespace TorvoVo.Tests
         public void SaveAsImageWritesABmpPictureOfTheDiagram()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bmp");
-            // as Tsb_SaveAsImage_Click saves the view's bitmap to the chosen .bmp file
-            using (Bitmap bm = view.GetBitmap())
+            MainForm form = MainFormHarness.Start();
+            // Bestand > Save as image; the file name is typed into Mono's file dialog and Save pressed
+            Timer answer = new Timer { Interval = 50 };
+            try
             {
-                bm.Save(file, ImageFormat.Bmp);
+                MainFormHarness.Get<GraphView>(form, "myView").Document.Add(new GoRectangle { Bounds = new RectangleF(50, 50, 80, 40), Brush = Brushes.Red });
+                answer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (dialog == null) return;
+                    answer.Dispose();
+                    FileDialog files = MainFormHarness.Get<FileDialog>(dialog, "owner");
+                    Func<string, object> part = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(files);
+                    ((ComboBox)part("fileNameComboBox")).Text = file;
+                    ((Button)part("openSaveButton")).PerformClick();
+                };
+                answer.Start();
+                MainFormHarness.Call(form, "Tsb_SaveAsImage_Click", null, EventArgs.Empty);
+            }
+            finally
+            {
+                answer.Dispose();
+                MainFormHarness.Stop(form);
             }
 
             byte[] bytes = File.ReadAllBytes(file);
