@@ -25,21 +25,8 @@ using TorvoVo.subgraphing;
 namespace TorvoVo.Tests
 {
     [TestFixture]
-    public class DiagramJobTests
+    public class DiagramJobTests : MainFormFixture
     {
-        private MainForm form;
-        private GraphView view;
-
-        [OneTimeSetUp]
-        public void Start()
-        {
-            form = MainFormHarness.Start();
-            view = MainFormHarness.Get<GraphView>(form, "myView");
-        }
-
-        [OneTimeTearDown]
-        public void Stop() { MainFormHarness.Stop(form); }
-
         [SetUp]
         public void NewProject()
         {

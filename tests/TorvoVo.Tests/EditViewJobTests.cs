@@ -16,21 +16,8 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace TorvoVo.Tests
 {
     [TestFixture]
-    public class EditViewJobTests
+    public class EditViewJobTests : MainFormFixture
     {
-        private MainForm form;
-        private GraphView view;
-
-        [OneTimeSetUp]
-        public void Start()
-        {
-            form = MainFormHarness.Start();
-            view = MainFormHarness.Get<GraphView>(form, "myView");
-        }
-
-        [OneTimeTearDown]
-        public void Stop() { MainFormHarness.Stop(form); }
-
         [SetUp]
         public void NewProject()
         {

@@ -16,21 +16,8 @@ using TorvoVo.nodes;
 namespace TorvoVo.Tests
 {
     [TestFixture]
-    public class GoViewTests
+    public class GoViewTests : MainFormFixture
     {
-        private MainForm form;
-        private GraphView view;
-
-        [OneTimeSetUp]
-        public void Start()
-        {
-            form = MainFormHarness.Start();
-            view = MainFormHarness.Get<GraphView>(form, "myView");
-        }
-
-        [OneTimeTearDown]
-        public void Stop() { MainFormHarness.Stop(form); }
-
         [SetUp]
         public void NewDocument() { view.Document = new GraphDoc(); }
 

@@ -1,13 +1,10 @@
 /*
  * The output jobs through the program's own classes: the diagram saved as a picture in the format
- * its name says, printed page by page with the view's page index, and the report written with the
- * chosen sections.
+ * its name says, and the report written with the chosen sections (printing is tested in GoViewTests).
  */
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,17 +19,12 @@ namespace TorvoVo.Tests
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
     public class ReportTests
     {
-        private class PrintView : GraphView
-        {
-            public PrintDocument MakePrintDocument() { return CreatePrintDocument(); }
-        }
-
-        private PrintView view;
+        private GraphView view;
 
         [SetUp]
         public void SetUp()
         {
-            view = new PrintView();
+            view = new GraphView();
             view.Document.Add(new GoRectangle { Bounds = new RectangleF(50, 50, 80, 40), Brush = Brushes.Red });
         }
 
@@ -48,8 +40,6 @@ namespace TorvoVo.Tests
         }
 
         private static bool Red(Color c) { return c.R > 200 && c.G < 80 && c.B < 80; }
-
-        private static bool Blue(Color c) { return c.B > 150 && c.R < 80 && c.G < 80; }
 
         [Test]
         public void SaveAsImageWritesABmpPictureOfTheDiagram()
@@ -87,38 +77,6 @@ namespace TorvoVo.Tests
                 Assert.IsTrue(HasPixel(saved, Red, new Rectangle(0, 0, saved.Width, saved.Height)));
             }
             File.Delete(file);
-        }
-
-        // Mono's PrintDocument.Print needs an installed printer, so the test runs the print loop of
-        // a PrintController itself: each page is drawn into a bitmap.
-        private static List<Bitmap> PrintToBitmaps(PrintDocument document)
-        {
-            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-            typeof(PrintDocument).GetMethod("OnBeginPrint", flags).Invoke(document, new object[] { new PrintEventArgs() });
-            List<Bitmap> pages = new List<Bitmap>();
-            PrintPageEventArgs page;
-            do
-            {
-                Bitmap bitmap = new Bitmap(850, 1100);
-                pages.Add(bitmap);
-                using (Graphics g = Graphics.FromImage(bitmap))
-                {
-                    g.Clear(Color.White);
-                    page = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null);
-                    typeof(PrintDocument).GetMethod("OnPrintPage", flags).Invoke(document, new object[] { page });
-                }
-            } while (page.HasMorePages && pages.Count < 100);
-            return pages;
-        }
-
-        [Test]
-        public void PrintingDrawsTheDiagramWithThePageIndexBelowIt()
-        {
-            List<Bitmap> pages = PrintToBitmaps(view.MakePrintDocument());
-
-            Assert.AreEqual(1, pages.Count);
-            Assert.IsTrue(HasPixel(pages[0], Red, new Rectangle(100, 100, 650, 900)), "the diagram is on the page");
-            Assert.IsTrue(HasPixel(pages[0], Blue, new Rectangle(100, 1000, 650, 30)), "the page index is under the margin");
         }
 
         private void PrepareReport(string selection)
