@@ -224,14 +224,17 @@ namespace TorvoVo.Tests
             Click(form, "btnAddMengsel");
             grid.CurrentCell.Value = "AB";
             grid.EndEdit();
-            DataView parts = (DataView)Find<DataGridView>(form, "dgvMixture").DataSource;
-            foreach (DataRow component in new[] { a, b })
-            {
-                DataRow part = parts.Table.NewRow();
-                part["MixComponentID"] = component["ComponentID"];
-                part["Massafractie"] = 50.0;
-                parts.Table.Rows.Add(part);
-            }
+            // A is chosen in the grid's combo box, where a choice arrives as the chosen name.
+            DataGridView mixGrid = Find<DataGridView>(form, "dgvMixture");
+            mixGrid.CurrentCell = mixGrid.Rows[mixGrid.NewRowIndex].Cells["colMixComponent"];
+            mixGrid.BeginEdit(false);
+            mixGrid.CurrentCell.Value = "A";
+            ((DataRowView)mixGrid.CurrentRow.DataBoundItem)["Massafractie"] = 50.0;
+            DataView parts = (DataView)mixGrid.DataSource;
+            DataRow part = parts.Table.NewRow();
+            part["MixComponentID"] = b["ComponentID"];
+            part["Massafractie"] = 50.0;
+            parts.Table.Rows.Add(part);
             Click(form, "btnAccept");
 
             // Mass-weighted harmonic mean: 1 / (0.5 / 4 + 0.5 / 16) = 6.4.

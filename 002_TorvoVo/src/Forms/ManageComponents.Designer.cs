@@ -153,11 +153,12 @@ namespace TorvoVo.forms
             this.dgvMixture.Name = "dgvMixture";
             this.dgvMixture.Size = new System.Drawing.Size(984, 166);
             this.dgvMixture.TabIndex = 0;
+            this.dgvMixture.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgvMixture_CellFormatting);
+            this.dgvMixture.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvMixture_CellValueChanged);
             this.dgvMixture.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgv_DataError);
             // 
             // colMixComponent
             // 
-            this.colMixComponent.DataPropertyName = "MixComponentID";
             this.colMixComponent.HeaderText = "Stof";
             this.colMixComponent.Name = "colMixComponent";
             this.colMixComponent.Width = 300;

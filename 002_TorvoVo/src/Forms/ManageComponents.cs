@@ -1,7 +1,8 @@
 /*
  * The substance database of the project: lists DataProvider.ComponentsDt, adds substances and
  * mixtures, edits them in the grid and deletes them. The lower grid holds the MixtureDt rows
- * (constituent and mass fraction in percent) of the selected mixture. The dialog works on copies
+ * (constituent and mass fraction in percent) of the selected mixture; its constituent column holds
+ * the chosen name and stores it as MixComponentID. The dialog works on copies
  * of both tables; Accept refuses an empty or duplicate name, then stores the copies in
  * DataProvider, rebuilds DataProvider.Components from them, writes each mixture's values as
  * computed from its constituents into its row and marks the project modified. Cancel drops the
@@ -46,7 +47,7 @@ namespace TorvoVo.forms
 
             colMixComponent.DataSource = new DataView(componentsDt, "isMixture = 0", "Name", DataViewRowState.CurrentRows);
             colMixComponent.DisplayMember = "Name";
-            colMixComponent.ValueMember = "ComponentID";
+            colMixComponent.ValueMember = "Name";
             mixtureView = new DataView(mixtureDt, "ComponentID = -1", "", DataViewRowState.CurrentRows);
             dgvMixture.DataSource = mixtureView;
             ShowMixture();
@@ -76,6 +77,25 @@ namespace TorvoVo.forms
         {
             if (mixtureView != null)
                 ShowMixture();
+        }
+
+        /// <summary>
+        /// The constituent column holds the chosen name; it shows the name of the row's
+        /// MixComponentID and a chosen name is stored as its ComponentID.
+        /// </summary>
+        private void dgvMixture_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataRowView part = dgvMixture.Rows[e.RowIndex].DataBoundItem as DataRowView;
+            if (e.ColumnIndex == colMixComponent.Index && part != null && !dgvMixture.Rows[e.RowIndex].IsNewRow && part["MixComponentID"] != DBNull.Value)
+                e.Value = componentsDt.Select("ComponentID = " + part["MixComponentID"])[0]["Name"];
+        }
+
+        private void dgvMixture_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            DataRowView part = dgvMixture.Rows[e.RowIndex].DataBoundItem as DataRowView;
+            DataView names = (DataView)colMixComponent.DataSource;
+            if (e.ColumnIndex == colMixComponent.Index && part != null)
+                part["MixComponentID"] = names[names.Find(dgvMixture[e.ColumnIndex, e.RowIndex].Value)]["ComponentID"];
         }
 
         private void mixtureDt_TableNewRow(object sender, DataTableNewRowEventArgs e)

@@ -378,7 +378,7 @@ namespace TorvoVo.nodes
                     CalculationLog.LogMethodName("Vlampunt > K2, get next QMFT. No fire scenario results for this QMFT: ", qmft);
                     continue;
                 }
-                rowater = totaalOppervlakte * (float)Constant.GetConstant("BrandBronSterkte");
+                rowater = totaalOppervlakte * (float)Constant.GetConstant("BrandBrondSterkte");
                 brandtijd = BepaalBrandDuur(stof, rowater,
                                       Convert.ToDouble(qmft.M),
                                       totaalOppervlakte,
