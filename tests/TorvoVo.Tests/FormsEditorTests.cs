@@ -241,6 +241,13 @@ namespace TorvoVo.Tests
             DataRow mixture = DataProvider.ComponentsDt.Select("Name = 'AB'")[0];
             Assert.AreEqual(6.4, (double)mixture["LC50Vis"], 1e-9);
             Assert.AreEqual(1000.0, (double)mixture["Dichtheid"], 1e-9);
+
+            // Reopened, the mixture lists its two components.
+            form = OpenManageComponents();
+            grid = Find<DataGridView>(form, "dgvComponents");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => "AB".Equals(r.Cells["Name"].Value)).Cells["Name"];
+            mixGrid = Find<DataGridView>(form, "dgvMixture");
+            Assert.AreEqual(2, mixGrid.Rows.Cast<DataGridViewRow>().Count(r => 50.0.Equals(r.Cells["colMassafractie"].Value)));
         }
     }
 }

@@ -70,6 +70,9 @@ namespace TorvoVo.forms
             DataRow row = CurrentComponent;
             bool isMixture = row != null && row["isMixture"].ToString() == "1";
             mixtureView.RowFilter = "ComponentID = " + (isMixture ? row["ComponentID"].ToString() : "-1");
+            // Mono's grid does not follow a changed filter, so the view is bound anew.
+            dgvMixture.DataSource = null;
+            dgvMixture.DataSource = mixtureView;
             dgvMixture.Enabled = isMixture;
         }
 
