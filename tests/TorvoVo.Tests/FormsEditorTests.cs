@@ -248,6 +248,7 @@ namespace TorvoVo.Tests
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => "AB".Equals(r.Cells["Name"].Value)).Cells["Name"];
             mixGrid = Find<DataGridView>(form, "dgvMixture");
             Assert.AreEqual(2, mixGrid.Rows.Cast<DataGridViewRow>().Count(r => 50.0.Equals(r.Cells["colMassafractie"].Value)));
+            form.Dispose();
         }
     }
 }
