@@ -133,19 +133,6 @@ namespace TorvoVo.Tests
 
         private const int Bulkopslag = 0, Stukgoedopslag = 1, ProductieUnit = 2, Leiding = 3;
 
-        private static void AddValidSubstance(string name)
-        {
-            DataRow row = DataProvider.ComponentsDt.NewRow();
-            row["ComponentID"] = ManageComponentHelper.GetMaxComponentId(DataProvider.ComponentsDt);
-            row["Name"] = name;
-            row["isMixture"] = 0;
-            row["ZbFlag"] = 0;
-            row["Vlampunt"] = "K1";
-            foreach (string column in new[] { "LC50Vis", "BZV", "MolecuulMassa", "Dichtheid", "Oplosbaarheid", "DampDruk" })
-                row[column] = 1.0;
-            DataProvider.ComponentsDt.Rows.Add(row);
-        }
-
         [Test]
         public void EachToolbarButtonPlacesItsUnitWithItsOwnIdAndLegendEntry()
         {
@@ -370,7 +357,7 @@ namespace TorvoVo.Tests
         [Test]
         public void SubstanceAndRecipeRowsAddedInTheEditorsAreCountedAndSurviveSaveAndOpen()
         {
-            AddValidSubstance("tolueen");
+            MainFormHarness.AddValidSubstance("tolueen");
             LeidingNode pipe = (LeidingNode)Place(Leiding, 60, 60);
             ProductieUnitNode production = (ProductieUnitNode)Place(ProductieUnit, 260, 60);
             LeidingData pipeData = (LeidingData)pipe.data;
@@ -500,7 +487,7 @@ namespace TorvoVo.Tests
         [Test]
         public void DoubleClickedStoragesKeepTheUnitsAcceptedInTheirSubDiagrams()
         {
-            AddValidSubstance("tolueen");
+            MainFormHarness.AddValidSubstance("tolueen");
             var storages = new[]
             {
                 new { Unit = Place(Bulkopslag, 60, 60), Buttons = new[] { "bulkOpslagTankButton", "bulkOpslagTankButton" }, Types = new[] { typeof(BulkOpslagTankNode), typeof(BulkOpslagTankNode) } },

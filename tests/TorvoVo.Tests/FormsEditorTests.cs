@@ -85,22 +85,6 @@ namespace TorvoVo.Tests
             form.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == name).PerformClick();
         }
 
-        /// <summary>
-        /// A substance with every value the substance editors require.
-        /// </summary>
-        private static void AddValidSubstance(string name)
-        {
-            DataRow row = DataProvider.ComponentsDt.NewRow();
-            row["ComponentID"] = ManageComponentHelper.GetMaxComponentId(DataProvider.ComponentsDt);
-            row["Name"] = name;
-            row["isMixture"] = 0;
-            row["ZbFlag"] = 0;
-            row["Vlampunt"] = "K1";
-            foreach (string column in new[] { "LC50Vis", "BZV", "MolecuulMassa", "Dichtheid", "Oplosbaarheid", "DampDruk" })
-                row[column] = 1.0;
-            DataProvider.ComponentsDt.Rows.Add(row);
-        }
-
         private static bool GridReady(StoffenEditorUserDefine editor)
         {
             DataGridView grid = Find<DataGridView>(editor, "dataGridView1");
@@ -110,7 +94,7 @@ namespace TorvoVo.Tests
         [Test]
         public void SubstanceEditorKeepsAnAddedRowThatTheUnitCounts()
         {
-            AddValidSubstance("water");
+            MainFormHarness.AddValidSubstance("water");
             UserDefinedData data = new UserDefinedData();
             Assert.AreEqual("Aantal: 0", data.Stoffen.propertyValue);
 
