@@ -1,7 +1,8 @@
 -- The template project database. The build turns this text into App_Data/Proteus.sdf in the output
 -- folder (sqlite3, see the BuildTemplateDatabase target in TorvoVo.csproj). A project file is a
--- copy of this database. Rows are only those the program needs to run; tables whose values the
--- program does not hold (substances, questions, frequencies, valve and matrix tables) start empty.
+-- copy of this database. Rows are only those the program needs to run; substances, questions and
+-- limit ranges start empty. Frequencies, valve chances and matrix constants hold plain placeholder
+-- figures, not measured data, that a site replaces with its own.
 -- Column types: int -> Int32, float -> Double, nvarchar/ntext -> String, tinyint -> Byte, image -> Byte[].
 
 CREATE TABLE Components (
@@ -211,6 +212,45 @@ INSERT INTO Constants (ConstantName, ConstantType, ConstantValue) VALUES
 ('RWZI.laag', 'double', '2'),
 ('RWZI.hoog', 'double', '1.5'),
 ('reageertijd', 'double', '28800');
+
+-- Failure frequencies: every Type the constant classes read, groups 0 to 2, 1E-5 per year throughout.
+INSERT INTO Frequency (Type, Groups, Minimum, Standard, Maximum_)
+SELECT t.column1, g.column1, 1E-5, 1E-5, 1E-5 FROM (VALUES
+('OTC.Continu'), ('OTC.Overvullen'), ('OTC.Instantaan'), ('ITC.ContinueFalen'), ('ITC.InstantaanFalen'),
+('TTC.Falen'), ('TTC.BreukLaadArm'), ('TTC.BreukLaadSlang'), ('TTC.LekLaadArm'), ('TTC.LekLaadSlang'), ('TTC.Overvullen'),
+('TVC.Falen'), ('TVC.BreukLaadArm'), ('TVC.BreukLaadSlang'), ('TVC.LekLaadArm'), ('TVC.LekLaadSlang'), ('TVC.Overvullen'),
+('TPEC.InternLek'), ('TPEC.InternBreuk'), ('TPEC.MantelLek'), ('TPEC.LekLaadArm'),
+('BPVC.ContinuFalen'), ('BPVC.InstantaanFalen'), ('CPVC.ContinuFalen'), ('CPVC.InstantaanFalen'),
+('TAC.InstantaanFalen'), ('TAC.Overvullen'), ('TAC.IncorrectAansluiten'),
+('TSBC.BreukArm'), ('TSBC.BreukSlang'), ('TSBC.LekArm'), ('TSBC.LekSlang'), ('TSBC.Overvullen'),
+('TSSC.zakfalen'), ('TSSC.drumsfalen'), ('TSSC.bigbagfalen'), ('TSSC.ibcfalen'), ('TSSC.tanktainerlek'),
+('TSSC.tanktainerfalen'), ('TSSC.palletfalenvast'), ('TSSC.palletfalenliq'), ('TSSC.boxcontainerfalenvast'), ('TSSC.boxcontainerfalenliq'),
+('TOSC.zakfalen'), ('TOSC.drumsfalen'), ('TOSC.bigbagfalen'), ('TOSC.ibcfalen'), ('TOSC.tanktainerlek'),
+('TOSC.tanktainerfalen'), ('TOSC.palletfalenvast'), ('TOSC.palletfalenliq'), ('TOSC.boxcontainerfalenvast'), ('TOSC.boxcontainerfalenliq')
+) t CROSS JOIN (VALUES (0), (1), (2)) g;
+
+-- Chance that a drain passes a release, by valve setting (TAfsluiterSet 0 to 5): 1 where the drain is
+-- open (Handbediend (open), Afvoer zonder afsluiter). SN 1: buffer, SN 2: through-flow.
+INSERT INTO OpenAfsluiter (SN, Value1, Value2, Value3, Value4, Value5, Value6) VALUES
+(1, 0, 0, 0, 1, 0, 1), (2, 0, 0, 0, 1, 0, 1);
+
+-- Matrix constants: fractions, and the pump's chance of running (its complement is the chance of
+-- failing), as equal shares of one whole; times the code's own outflow
+-- time (20 s) and small-fire time (3600 s), fire areas the code's oxygen-limit area (300 m2), fire
+-- water 1 m3, initial fire frequencies 1E-5 per year. SGOC rows are by fire-fighting system (SN 0 to 10).
+INSERT INTO MatrixConstants (Name, SN, Value1, Value2, Value3, Value4, Value5, Value6, Value7, Value8, Value9, Value10) VALUES
+('PompAan', 1, 0.5, 0.5, 0.5, 0.5, 0.5, 0.5, NULL, NULL, NULL, NULL),
+('PompAan', 2, 0.5, 0.5, 0.5, 0.5, 0.5, 0.5, NULL, NULL, NULL, NULL),
+('SGOC.BrandOppervlak', 0, 300, 300, 300, 300, 300, 300, 300, NULL, NULL, NULL),
+('SGOC.InitieleBrandFrequentie', 0, 1E-5, 1E-5, 1E-5, 1E-5, 1E-5, NULL, NULL, NULL, NULL, NULL),
+('TSSC.Uitstroomtijd', 0, 20, 20, 20, 20, 20, 20, 20, 20, 20, 20),
+('TSSC.FractieVerlading', 0, 0.1, 0.1, 0.1, 0.1, 0.1, 0.1, 0.1, 0.1, 0.1, 0.1),
+('TOSC.Uitstroomtijd', 0, 20, 20, 20, 20, 20, 20, 20, 20, 20, 20),
+('TOSC.FractieVerlading', 0, 0.1, 0.1, 0.1, 0.1, 0.1, 0.1, 0.1, 0.1, 0.1, 0.1);
+INSERT INTO MatrixConstants (Name, SN, Value1, Value2, Value3, Value4, Value5, Value6, Value7)
+SELECT m.column1, s.column1, m.column2, m.column2, m.column2, m.column2, m.column2, m.column2, m.column2 FROM (VALUES
+('SGOC.FractieM', 1.0 / 7), ('SGOC.VBlusWater', 1), ('SGOC.TBlus', 3600), ('SGOC.POntwikkeling', 1.0 / 7)
+) m CROSS JOIN (VALUES (0), (1), (2), (3), (4), (5), (6), (7), (8), (9), (10)) s;
 
 -- Network: one row whose UnitsNetString is the Base64 text of an empty diagram as the program saves
 -- it (GraphDoc.Store, the BinaryFormatter form of TorvoVo.GraphDoc and the Northwoods.Go stand-in).

@@ -20,8 +20,7 @@ namespace TorvoVo.Tests
     /// <summary>
     /// Issue 13 from the main window: substances (Analyse > Stoffen), the risk calculation
     /// (Analyse > Bereken risico's), its result window, and the hidden calculation with
-    /// questionnaire. The template holds no failure frequencies, so the tests give the tank's
-    /// instantaneous failure one, as the calculation tests do.
+    /// questionnaire, on the template's own frequencies.
     /// </summary>
     [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
     public class CalculationJobTests
@@ -36,7 +35,6 @@ namespace TorvoVo.Tests
             WindowsFormsSynchronizationContext.AutoInstall = false;
             System.Threading.SynchronizationContext.SetSynchronizationContext(events);
             doc = (GraphDoc)Get<GraphView>(form, "myView").Document;
-            Constant.OTC.freqInstantaanFalen[1, 1] = 1e-5;
         }
 
         /// <summary>
@@ -337,6 +335,7 @@ namespace TorvoVo.Tests
             // Instantaneous failure releases the whole fill, 20 m3 × 850 kg/m3 times 75 % (to the
             // river) or 50 % (to the treatment plant).
             CollectionAssert.AreEquivalent(new[] { 12750.0, 8500.0 }, Masses(rows, "olie", "3"));
+            Assert.IsTrue(rows.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).All(r => Convert.ToDouble(r.Cells[5].Value) > 0), "a row without frequency");
             Assert.IsTrue(rows.Rows.Cast<DataGridViewRow>().Any(r => r.Cells[14].Value != null || r.Cells[15].Value != null), "no treatment-plant effect");
             Assert.GreaterOrEqual(File.GetLastWriteTime(CommonPath.GetUserReportPath(CommonPath.REPORT_IMG_MODEL)), start);
             Assert.GreaterOrEqual(File.GetLastWriteTime(CommonPath.GetUserLogPath(CalculationLog.LogFileName)), start);

@@ -81,7 +81,6 @@ namespace TorvoVo.Tests
             InitDB();
             CommonPath.Initialize();
             DataProvider.Components = new[] { new Components { Name = "olie", ComponentID = 1, Vlampunt = "K3", Dichtheid = 800, Oplosbaarheid = 1, BZV = 0, DampDruk = 100, MolecuulMassa = 0.2 } };
-            Constant.OTC.freqInstantaanFalen[1, 1] = 1e-4;
         }
 
         [Test]
