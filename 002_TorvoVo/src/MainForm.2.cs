@@ -532,9 +532,9 @@ namespace TorvoVo
         #region HelpMenu
         private void helpToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            // Opens the help file through the desktop's opener (xdg-open; Mono's shell execute
-            // does not open documents), using a path relative to the application's startup folder.
-            Process.Start("xdg-open", "\"" + Path.Combine(Application.StartupPath, HelpKeywords.HelpFile_Path) + "\"");
+            // Opens the help file (set in the constructor, beside the program) through the desktop's
+            // opener (xdg-open; Mono's shell execute does not open documents).
+            Process.Start("xdg-open", "\"" + helpProvider1.HelpNamespace + "\"");
         }
 
         private void Tsmi_About_Click(object sender, System.EventArgs e)

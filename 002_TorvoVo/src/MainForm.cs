@@ -191,6 +191,12 @@ namespace TorvoVo
                     InitializeLagen();
                 }
             }
+            else if (e.KeyCode == Keys.F1)
+            {
+                // Mono's HelpProvider shows no help file, so F1 opens it as Help > Help does.
+                e.Handled = true;
+                helpToolStripMenuItem1_Click(sender, e);
+            }
         }
         #endregion
 

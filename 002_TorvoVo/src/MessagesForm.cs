@@ -1,7 +1,8 @@
 /*
  * Modal confirmation dialog: a message, a title and a row of buttons. The buttons follow
  * MessageBoxButtons (OK and Cancel when none are given), and ShowDialog returns the DialogResult
- * of the button clicked. Closing the window by its title bar gives Cancel.
+ * of the button clicked. Closing the window by its title bar gives Cancel. Button captions come
+ * from the GeneralForm resources, keyed by the button's name (Btn_Yes, Btn_No, ...).
  */
 using System.Windows.Forms;
 
@@ -39,26 +40,12 @@ namespace TorvoVo
                 DialogResult result = results[i];
                 Button button = new Button();
                 button.Name = "Btn_" + result;
-                button.Text = ButtonText(result);
+                button.Text = Resources.GeneralForm.ResourceManager.GetString(button.Name);
                 button.DialogResult = result;
                 Flp_Buttons.Controls.Add(button);
                 AcceptButton = button;
                 if (result == DialogResult.Cancel)
                     CancelButton = button;
-            }
-        }
-
-        private static string ButtonText(DialogResult result)
-        {
-            switch (result)
-            {
-                case DialogResult.OK: return "OK";
-                case DialogResult.Cancel: return "Annuleer";
-                case DialogResult.Yes: return "Ja";
-                case DialogResult.No: return "Nee";
-                case DialogResult.Abort: return "Afbreken";
-                case DialogResult.Retry: return "Opnieuw";
-                default: return "Negeren";
             }
         }
     }

@@ -1,6 +1,7 @@
 /*
- * Starts the program: creates the user folders, loads the user settings, asks for the language
- * when the settings say so, sets the UI culture and runs the main window.
+ * Starts the program: creates the user folders, loads the user settings, sets the UI culture to the
+ * stored language, asks for the language when the settings say so (then sets the culture to the
+ * choice) and runs the main window.
  */
 using System;
 using System.Globalization;
@@ -19,11 +20,12 @@ namespace TorvoVo
             Application.SetCompatibleTextRenderingDefault(false);
             CommonPath.Initialize();
             UserSettingHelper.Initialize(CommonPath.GetUserSettingFilePath());
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo(UserSettingHelper.UseLanguageName);
             if (UserSettingHelper.IsShowLanguageChoice)
             {
                 new forms.LanguageChoice().ShowDialog();
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo(UserSettingHelper.UseLanguageName);
             }
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo(UserSettingHelper.UseLanguageName);
             Application.Run(new MainForm());
         }
     }

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 using TorvoVo.Resources;
@@ -48,6 +50,27 @@ namespace TorvoVo.Tests
             UserSettingHelper.Initialize(settings);
             Assert.AreEqual(UserSettingHelper.LANGUAGE_NL, UserSettingHelper.UseLanguageName);
             Assert.IsFalse(UserSettingHelper.IsShowLanguageChoice);
+        }
+
+        [Test]
+        public void TheMainWindowShowsTheTextsOfTheChosenLanguage()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                foreach (string[] texts in new[] { new[] { "en-US", "File", "Show substances" }, new[] { "nl-NL", "Bestand", "Toon stoffen" } })
+                {
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo(texts[0]);
+                    MainForm form = MainFormHarness.Start();
+                    Assert.AreEqual(texts[1], MainFormHarness.Get<ToolStripMenuItem>(form, "Tsmi_Bestand").Text);
+                    Assert.AreEqual(texts[2], MainFormHarness.Get<ToolStripButton>(form, "tsbStoffen").ToolTipText);
+                    MainFormHarness.Stop(form);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = culture;
+            }
         }
     }
 }
