@@ -298,13 +298,14 @@ namespace Northwoods.Go
 
         public int Count { get { return myLayers.Sum(l => l.Count); } }
 
-        // the extent of all objects (and of any area set here)
+        // the document's extent: from its top-left (the origin, or the area set here, unless objects
+        // lie left of or above it) to the far corner of all objects
         public RectangleF Bounds
         {
             get
             {
                 RectangleF r = myBounds;
-                foreach (GoObject o in this) r = r.IsEmpty ? o.Bounds : RectangleF.Union(r, o.Bounds);
+                foreach (GoObject o in this) r = RectangleF.Union(r, o.Bounds);
                 return r;
             }
             set { myBounds = value; UpdateViews(); }

@@ -229,10 +229,14 @@ namespace TorvoVo.Tests
         [Test]
         public void OverviewShowsTheDiagramOfTheView()
         {
-            Place(new RioolNode(), 50, 50);
+            Place(new RioolNode(), 300, 300);
+            APUNode far = Place(new RioolNode(), 400, 900);
             Menu("overviewToolStripMenuItem_Click");
             GoOverview overview = Field<GoOverview>("myOverview");
             Assert.IsTrue(Field<Form>("myOverviewForm").Visible);
+            // the overview draws from the document's origin, so the far unit must fit from there
+            Point corner = overview.ConvertDocToView(new PointF(far.Bounds.Right, far.Bounds.Bottom));
+            Assert.IsTrue(overview.ClientRectangle.Contains(corner), corner + " outside " + overview.ClientSize);
             Assert.AreSame(view, overview.Observed);
             Assert.AreSame(view.Document, overview.Document);
             Field<Form>("myOverviewForm").Close();
