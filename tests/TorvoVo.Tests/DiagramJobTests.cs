@@ -273,6 +273,10 @@ namespace TorvoVo.Tests
             Click(view, bulk.Icon.Center);
             CollectionAssert.IsEmpty(Type("Bergend volume", "12"));
             Assert.AreEqual("12", volume.propertyValue);
+            Type("Bergend volume", "");
+            Assert.AreEqual(strings.NoData, volume.propertyValue);
+            Click(view, bulk.Icon.Center);
+            Type("Bergend volume", "12");
 
             LimitRange[] ranges = DataProvider.LimitRanges;
             DataProvider.LimitRanges = new[] { new LimitRange { Unitname = "bulkopslag", Property = "Bergend volume", Minvalue = 0, Maxvalue = 1000 } };

@@ -24,6 +24,7 @@ namespace TorvoVo.subgraphing
 
         private object selectedObject;
         private DataGridView validatingGrid;
+        private object validatedValue;
         private PropertyValueValidatingDelegate validatingHandlers;
         private PropertyValueValidatedDelegate validatedHandlers;
         private EventHandler unitHandlers;
@@ -179,10 +180,16 @@ namespace TorvoVo.subgraphing
                     return;
                 }
                 validatingGrid = grid;
+                DataGridViewCell cell = grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                object before = cell.Value;
                 try
                 {
                     if (validatingHandlers != null)
                         validatingHandlers(s, new myDataGridViewCellValidatingEventArgs { MyPropertyBrowser = this, e = e });
+                    // A value the handler puts in the cell being edited (NoData for an emptied
+                    // entry) is kept: Mono then commits the typed text over it.
+                    if (!e.Cancel && !Equals(before, cell.Value) && grid.IsCurrentCellInEditMode)
+                        validatedValue = cell.Value;
                 }
                 finally
                 {
@@ -238,6 +245,13 @@ namespace TorvoVo.subgraphing
             DataGridViewCellCollection cells = grid.Rows[0].Cells;
             if (e.ColumnIndex == 2)
             {
+                if (validatedValue != null)
+                {
+                    object kept = validatedValue;
+                    validatedValue = null;
+                    cells[2].Value = kept;
+                    return;
+                }
                 string value = Convert.ToString(cells[2].Value);
                 if (HasItems(property.propertyValueEnum) && !property.propertyValueEnum.ContainsKey(value))
                 {
