@@ -3,7 +3,7 @@
  * step. ProteusUnitData builds the valve and volume properties when it is constructed. When the
  * property browser validates a cell, PropertyValueValidated hands off to SetBergendAndBufferend.
  * That method reads both volume grids, passes their units and values to a SetBergendAndBufferend
- * overload, and writes the single returned value back into both grids and both properties.
+ * overload, and writes the returned counterpart value into the other grid and its property.
  * OverslagData adds transfer-point fields on top of this base.
  */
 using System;
@@ -120,8 +120,8 @@ namespace TorvoVo.DataModel
 
                 // Values are written only when the overload returns true. A result of -1 puts
                 // NoData back in both grids and properties. Any other result, say 12, goes into
-                // both as the same number, keeping each grid cell equal to its stored
-                // propertyValue.
+                // the grid and property of the volume that was not edited, keeping that grid cell
+                // equal to its stored propertyValue.
                 if (SetBergendAndBufferend(isBergend, sBergendUnit, sBufferendUnit, sBergendVolume, sBufferendVolume, out result))
                 {
                     if (result == -1)
@@ -133,10 +133,16 @@ namespace TorvoVo.DataModel
                     }
                     else
                     {
-                        dgBergend.Rows[0].Cells[2].Value = result;
-                        bergendVolume.propertyValue = result.ToString();
-                        dgBufferend.Rows[0].Cells[2].Value = result;
-                        bufferendVolume.propertyValue = result.ToString();
+                        if (isBergend)
+                        {
+                            dgBufferend.Rows[0].Cells[2].Value = result;
+                            bufferendVolume.propertyValue = result.ToString();
+                        }
+                        else
+                        {
+                            dgBergend.Rows[0].Cells[2].Value = result;
+                            bergendVolume.propertyValue = result.ToString();
+                        }
                     }
                 }
             }
