@@ -70,6 +70,7 @@ namespace TorvoVo.DataModel
             if (se.ShowDialog() == DialogResult.OK) {
                 Stoffen.propertyValue = "Aantal: " + (StoffenSubData.Rows.Count - 1);
             }
+            se.Dispose();
 
             if (PropertyChangedEvent != null) {
                 PropertyChangedEvent("Stoffen", this);
