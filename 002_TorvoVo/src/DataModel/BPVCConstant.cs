@@ -39,6 +39,7 @@ namespace TorvoVo.DataModel
             // The whole Frequency table is materialized first and filtered in code, so rows of
             // other installation types simply match no case in the switch.
             List<Frequency> lijstRekenCategorie =( from column in ctx.Frequency select column).ToList<Frequency>();
+            ctx.Dispose();
             int groups = 0;
             foreach (Frequency rekenCategorie in lijstRekenCategorie)
             {

@@ -17,7 +17,7 @@ using TorvoVo.DataModel;
 
 namespace TorvoVo
 {
-    public class ProteusEntities
+    public class ProteusEntities : IDisposable
     {
         private readonly string connectionString;
         private readonly Dictionary<string, object> sets = new Dictionary<string, object>();
@@ -37,6 +37,11 @@ namespace TorvoVo
         }
 
         public SqlCeConnection Connection { get; private set; }
+
+        public void Dispose()
+        {
+            Connection.Dispose();
+        }
 
         public IQueryable<Questions> Questions { get { return Set<Questions>("Questions"); } }
         public IQueryable<Questiongroups> Questiongroups { get { return Set<Questiongroups>("Questiongroups"); } }
