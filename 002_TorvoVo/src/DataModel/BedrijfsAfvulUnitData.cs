@@ -66,6 +66,7 @@ namespace TorvoVo.DataModel {
             if (se.ShowDialog() == DialogResult.OK) {
                 Stoffen.propertyValue = "Aantal: " + (StoffenSubData.Rows.Count - 1);
             }
+            se.Dispose();
 
 
             if (PropertyChangedEvent != null) {
