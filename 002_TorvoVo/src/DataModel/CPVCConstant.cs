@@ -37,8 +37,11 @@ namespace TorvoVo.DataModel
         {
             // Each construction creates its own context and rereads the full Frequency table, so
             // every new instance repeats the query.
-            ProteusEntities ctx = new ProteusEntities();
-            List<Frequency> lijstRekenCategorie =( from column in ctx.Frequency select column).ToList<Frequency>();
+            List<Frequency> lijstRekenCategorie;
+            using (ProteusEntities ctx = new ProteusEntities())
+            {
+                lijstRekenCategorie =( from column in ctx.Frequency select column).ToList<Frequency>();
+            }
             int groups = 0;
             foreach (Frequency rekenCategorie in lijstRekenCategorie)
             {
