@@ -295,13 +295,13 @@ namespace TorvoVo.DataModel
 
         public static float MperTankTainer = (float)Constant.GetConstant("MperTankTainer", 20000f);
         public static float RatioWaterSchuim = (float)Constant.GetConstant("RatioWaterSchuim", 4f);
-        public static float QPerA = (float)Constant.GetConstant("QPerA", 0.00016666666666666666);
-        public static float BrandBronSterkte = (float)Constant.GetConstant("BrandBrondSterkte", 0.1);
-        public static float K1Ontsteking = (float)Constant.GetConstant("K1Ontsteking", 1E-1);
-        public static float K2Ontsteking = (float)Constant.GetConstant("K2Ontsteking", 1E-2);
+        public static float QPerA = (float)Constant.GetConstant("QPerA", 0.00016666666666666666f);
+        public static float BrandBronSterkte = (float)Constant.GetConstant("BrandBrondSterkte", 0.1f);
+        public static float K1Ontsteking = (float)Constant.GetConstant("K1Ontsteking", 1E-1f);
+        public static float K2Ontsteking = (float)Constant.GetConstant("K2Ontsteking", 1E-2f);
         public static float TIGroteVolumina = (float)Constant.GetConstant("TIGroteVolumina", 60f);
-        public static float Lek2DiameterVerhouding = (float)Constant.GetConstant("Lek2DiameterVerhouding", 0.1);
-        public static float doorstroomcoeff = (float)Constant.GetConstant("DoorstroomCoeff", 0.61);//lektype
+        public static float Lek2DiameterVerhouding = (float)Constant.GetConstant("Lek2DiameterVerhouding", 0.1f);
+        public static float doorstroomcoeff = (float)Constant.GetConstant("DoorstroomCoeff", 0.61f);//lektype
         public static float TIKleineVolumina = (float)Constant.GetConstant("TIKleineVolumina", 10f);
         public static int endOfTZVSimulationInSeconds = (int)Constant.GetConstant("endOfTZVSimulationInSeconds", 0);
         #endregion
@@ -562,6 +562,7 @@ namespace TorvoVo.DataModel
         {
             var entities = new ProteusEntities();
             List<Frequency> frequencies = entities.Frequency.ToList();
+            entities.Dispose();
             int sn = 0;
 
             foreach (Frequency frequency in frequencies)
@@ -610,13 +611,13 @@ namespace TorvoVo.DataModel
 
         public double[,] freqInstantaanFalen = new double[3, 3];
 
-        public float sngCFactor1 = (float)Constant.GetConstant("Leiding.ContinueFalen.Factor1", 0.026d);
-        public float sngCFactor2 = (float)Constant.GetConstant("Leiding.ContinueFalen.Factor2", 5.32d);
-        public float rdlb = (float)Constant.GetConstant("Leiding.ContinueFalen.RatioDiameterLekBreuk", 0.05d);
-        public float mgg = (float)Constant.GetConstant("Leiding.ContinueFalen.MaximumGatDiameter", 0.1d);
+        public float sngCFactor1 = (float)Constant.GetConstant("Leiding.ContinueFalen.Factor1", 0.026f);
+        public float sngCFactor2 = (float)Constant.GetConstant("Leiding.ContinueFalen.Factor2", 5.32f);
+        public float rdlb = (float)Constant.GetConstant("Leiding.ContinueFalen.RatioDiameterLekBreuk", 0.05f);
+        public float mgg = (float)Constant.GetConstant("Leiding.ContinueFalen.MaximumGatDiameter", 0.1f);
 
-        public float sngIFactor1 = (float)Constant.GetConstant("Leiding.InstantaanFalen.Factor1", 0.0064d);
-        public float sngIFactor2 = (float)Constant.GetConstant("Leiding.InstantaanFalen.Factor2", 5.56d);
+        public float sngIFactor1 = (float)Constant.GetConstant("Leiding.InstantaanFalen.Factor1", 0.0064f);
+        public float sngIFactor2 = (float)Constant.GetConstant("Leiding.InstantaanFalen.Factor2", 5.56f);
 
         public float trmin = (float)Constant.GetConstant("Leiding.ReactieTijd.Minimaal", 120f);
         public float trmed = (float)Constant.GetConstant("Leiding.ReactieTijd.Mediaan", 600f);
@@ -630,6 +631,7 @@ namespace TorvoVo.DataModel
         {
             var entities = new ProteusEntities();
             List<Frequency> frequencies = entities.Frequency.ToList();
+            entities.Dispose();
             int sn = 0;
 
             foreach (Frequency frequency in frequencies)
@@ -684,13 +686,13 @@ namespace TorvoVo.DataModel
 
         public float BrandKleinT = (float)Constant.GetConstant("TTC.Brand.KleinT", 3600f);
 
-        public float BrandNihilT = (float)Constant.GetConstant("TTC.Brand.NihilT", 900D);
+        public float BrandNihilT = (float)Constant.GetConstant("TTC.Brand.NihilT", 900f);
 
-        public float PDomino = (float)Constant.GetConstant("TTC.PDomino", 0.01d);
+        public float PDomino = (float)Constant.GetConstant("TTC.PDomino", 0.01f);
 
         public float TUitstroming = (float)Constant.GetConstant("TTC.TUitstroming", 20f);
 
-        public float VrijePlasDikte = (float)Constant.GetConstant("TTC.VrijePlasDikte", 0.025d);
+        public float VrijePlasDikte = (float)Constant.GetConstant("TTC.VrijePlasDikte", 0.025f);
 
         #endregion Fields
 
@@ -700,6 +702,7 @@ namespace TorvoVo.DataModel
         {
             var entities = new ProteusEntities();
             List<Frequency> frequencies = entities.Frequency.ToList();
+            entities.Dispose();
             int sn = 0;
 
             foreach (Frequency frequency in frequencies)
@@ -782,13 +785,13 @@ namespace TorvoVo.DataModel
 
         public float BrandKleinT = (float)Constant.GetConstant("TVC.Brand.KleinT", 3600f);
 
-        public float BrandNihilT = (float)Constant.GetConstant("TVC.Brand.NihilT", 900d);
+        public float BrandNihilT = (float)Constant.GetConstant("TVC.Brand.NihilT", 900f);
 
-        public float PDomino = (float)Constant.GetConstant("TVC.PDomino", 0.01d);
+        public float PDomino = (float)Constant.GetConstant("TVC.PDomino", 0.01f);
 
         public float TUitstroming = (float)Constant.GetConstant("TVC.TUitstroming", 20f);
 
-        public float VrijePlasDikte = (float)Constant.GetConstant("TVC.VrijePlasDikte", 0.01d);
+        public float VrijePlasDikte = (float)Constant.GetConstant("TVC.VrijePlasDikte", 0.01f);
 
         #endregion Fields
 
@@ -798,6 +801,7 @@ namespace TorvoVo.DataModel
         {
             var entities = new ProteusEntities();
             List<Frequency> frequencies = entities.Frequency.ToList();
+            entities.Dispose();
             int sn = 0;
 
             foreach (Frequency frequency in frequencies)
@@ -874,7 +878,7 @@ namespace TorvoVo.DataModel
 
         public float bnihilt = (float)Constant.GetConstant("TPEC.Brand.NihilT", 900f);
 
-        public float VrijePlasDikte = (float)Constant.GetConstant("TPEC.VrijePlasDikte", 0.01d);
+        public float VrijePlasDikte = (float)Constant.GetConstant("TPEC.VrijePlasDikte", 0.01f);
 
         #endregion Fields
 
@@ -884,6 +888,7 @@ namespace TorvoVo.DataModel
         {
             var entities = new ProteusEntities();
             List<Frequency> frequencies = entities.Frequency.ToList();
+            entities.Dispose();
             int sn = 0;
 
             foreach (Frequency frequency in frequencies)
