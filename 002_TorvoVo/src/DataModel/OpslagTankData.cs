@@ -62,6 +62,7 @@ namespace TorvoVo.DataModel
             {
                 this.Stoffen.propertyValue = "Aantal: " + (StoffenSubData.Rows.Count - 1).ToString();
             }
+            stfform.Dispose();
             if (this.PropertyChangedEvent != null)
                 this.PropertyChangedEvent("Stoffen", this);
         }
