@@ -60,6 +60,7 @@ namespace TorvoVo.DataModel
             {
                 Stoffen.propertyValue = "Aantal: " + (StoffenSubData.Rows.Count - 1).ToString();
             }
+            stof.Dispose();
             // This is outside the OK check, so a cancelled dialog also raises "Stoffen" with this
             // object as sender.
             if (PropertyChangedEvent != null)
