@@ -73,6 +73,7 @@ namespace TorvoVo.DataModel
             {
                 Stoffen.propertyValue = "Aantal: " + (StoffenSubData.Rows.Count - 1).ToString();
             }
+            frm.Dispose();
             // Dit is om te zorgen dat de propertygrid ververst wordt
             if (PropertyChangedEvent != null)
             {
