@@ -73,6 +73,7 @@ namespace TorvoVo.DataModel
             {
                 Stoffen.propertyValue = "Aantal: " + (StoffenSubData.Rows.Count - 1).ToString();              
             }
+            stof.Dispose();
             // Runs whatever the dialog result was, so listeners are also told when the user
             // cancels.
             if (PropertyChangedEvent != null)
