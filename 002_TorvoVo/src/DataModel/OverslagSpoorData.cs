@@ -77,6 +77,7 @@ namespace TorvoVo.DataModel
             {
                 Stoffen.propertyValue = "Aantal: " + (StoffenSubData.Rows.Count - 1);
             }
+            form.Dispose();
             if (PropertyChangedEvent != null)
             {
                 PropertyChangedEvent("Stoffen", this);
