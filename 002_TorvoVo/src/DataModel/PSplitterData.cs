@@ -106,6 +106,7 @@ namespace TorvoVo.DataModel
             {
                 this.Stoffen.propertyValue = "Aantal: " + (this.StoffenSubData.Rows.Count - 1).ToString();
             }
+            sfEdit.Dispose();
 
             if (this.PropertyChangedEvent != null)//Stoffen property edited
             {
@@ -158,6 +159,7 @@ namespace TorvoVo.DataModel
             {
                 this.Stoffen.propertyValue = "Aantal: " + (this.StoffenSubData.Rows.Count - 1).ToString();
             }
+            sfEdit.Dispose();
             if (this.PropertyChangedEvent != null)//Stoffen property edited
             {
 
