@@ -41,6 +41,7 @@ namespace TorvoVo.DataModel
             // Rows of every installation type are loaded. Only the three TAC Type strings below
             // are used, and the switch compares them case-sensitively.
             List<Frequency> lijstRekenCategorie = (from column in ctx.Frequency select column).ToList<Frequency>();
+            ctx.Dispose();
             int groups = 0;
             foreach (Frequency rekenCategorie in lijstRekenCategorie)
             {
