@@ -62,10 +62,13 @@ namespace TorvoVo.DataModel
         #region Constructors/Destructors
         public TSBCConstant()
         {
-            ProteusEntities ctx = new ProteusEntities();
-            // ToList materializes the full table before the loop, so the query runs once and rows
-            // of unrelated Types fall through the switch untouched.
-            List<Frequency> lijstRekenCategorie = (from column in ctx.Frequency select column).ToList<Frequency>();
+            List<Frequency> lijstRekenCategorie;
+            using (ProteusEntities ctx = new ProteusEntities())
+            {
+                // ToList materializes the full table before the loop, so the query runs once and rows
+                // of unrelated Types fall through the switch untouched.
+                lijstRekenCategorie = (from column in ctx.Frequency select column).ToList<Frequency>();
+            }
             int groups = 0;
             foreach (Frequency rekenCategorie in lijstRekenCategorie)
             {
