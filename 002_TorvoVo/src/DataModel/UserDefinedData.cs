@@ -56,6 +56,7 @@ namespace TorvoVo.DataModel
         Stoffen.propertyValue =
           "Aantal: " + (StoffenSubData.Rows.Count - 1).ToString();
       }
+      ds.Dispose();
 
       // Raised whether the dialog was confirmed or cancelled.
       if (PropertyChangedEvent != null)
