@@ -122,14 +122,16 @@ namespace TorvoVo.Utility
 
             try
             {
-                FileStream completedFile = new FileStream(CommonPath.GetUserLogPath(LogFileName), FileMode.Create);
-                StreamWriter writer = new StreamWriter(completedFile);
-                foreach (string content in LogContentList)
+                using (FileStream completedFile = new FileStream(CommonPath.GetUserLogPath(LogFileName), FileMode.Create))
+                using (StreamWriter writer = new StreamWriter(completedFile))
                 {
-                    writer.Write(content + Environment.NewLine);
-                }
+                    foreach (string content in LogContentList)
+                    {
+                        writer.Write(content + Environment.NewLine);
+                    }
 
-                writer.Close();
+                    writer.Close();
+                }
 
                 // The list is cleared only after the writer is closed. When an IOException is
                 // caught, the entries therefore stay in the list and go out with the next Save.
