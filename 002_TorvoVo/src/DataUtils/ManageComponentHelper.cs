@@ -35,7 +35,8 @@ namespace TorvoVo.DataUtils
         /// <summary>
         /// Returns the largest ComponentID plus one. With no deleted rows it uses Compute over the
         /// current rows; on an empty table Compute returns DBNull, Convert.ToInt32 throws, and the
-        /// catch yields 1. When deleted rows exist, every row's Original version is read instead,
+        /// catch yields 1. When deleted rows exist, every row's Original version (Current for added
+        /// rows) is read instead,
         /// so a deleted row's ID still counts and is not handed out again.
         /// </summary>
         public static int GetMaxComponentId(DataTable _Dt)
@@ -52,7 +53,7 @@ namespace TorvoVo.DataUtils
                 {
                     // A row edited since the last AcceptChanges contributes its old ID here, not
                     // its current one.
-                    currentRowId = Convert.ToInt32(dr["ComponentID", DataRowVersion.Original]);
+                    currentRowId = Convert.ToInt32(dr["ComponentID", dr.RowState == DataRowState.Added ? DataRowVersion.Current : DataRowVersion.Original]);
                     if (estimateMax < currentRowId)
                         estimateMax = currentRowId;
                 }
@@ -70,7 +71,7 @@ namespace TorvoVo.DataUtils
 
         /// <summary>
         /// Same scheme as GetMaxComponentId over MixtureID: maximum plus one, 1 for an empty table,
-        /// and Original versions of all rows when any row is deleted.
+        /// and Original versions of all rows (Current for added rows) when any row is deleted.
         /// </summary>
         public static int GetMaxMixtureId(DataTable _Dt)
         {
@@ -84,7 +85,7 @@ namespace TorvoVo.DataUtils
                 int currentRowId = 0;
                 foreach (DataRow dr in _Dt.Rows)
                 {
-                    currentRowId = Convert.ToInt32(dr["MixtureID", DataRowVersion.Original]);
+                    currentRowId = Convert.ToInt32(dr["MixtureID", dr.RowState == DataRowState.Added ? DataRowVersion.Current : DataRowVersion.Original]);
                     if (estimateMax < currentRowId)
                         estimateMax = currentRowId;
                 }
