@@ -66,6 +66,7 @@ namespace System.Data.SqlServerCe
 
         public SqlCeCommand() { }
         public SqlCeCommand(string commandText, SqlCeConnection connection) { CommandText = commandText; Connection = connection; }
+        public SqlCeCommand(string commandText, SqlCeConnection connection, SqlCeTransaction transaction) : this(commandText, connection) { Transaction = transaction; }
 
         public override string CommandText { get; set; }
         public override int CommandTimeout { get; set; }

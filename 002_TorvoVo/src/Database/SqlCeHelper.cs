@@ -349,7 +349,7 @@ namespace TorvoVo.Database
             {
                 for (i = 0; i < sqls.Length; i++)
                 {
-                    cmd = new SqlCeCommand(sqls[i], conn);
+                    cmd = new SqlCeCommand(sqls[i], conn, trans);
                     cmd.CommandType = CommandType.Text;
                     count += cmd.ExecuteNonQuery();
                     cmd.Dispose();
@@ -363,7 +363,7 @@ namespace TorvoVo.Database
                     trans.Rollback();
                 }
 
-                throw new SqlException("Execute the SQL [" + sqls[i] + "] is failed, message:" + ex.Message);
+                throw new SqlException("Execute the SQL [" + (i < sqls.Length ? sqls[i] : "COMMIT") + "] is failed, message:" + ex.Message);
             }
             finally
             {
@@ -382,11 +382,13 @@ namespace TorvoVo.Database
         public static int ExecuteNonQuery(string sqlString, SqlCeConnection conn)
         {
             SqlCeCommand cmd = null;
+            SqlCeConnection ownedConn = null;
             try
             {
                 if (conn == null)
                 {
                     conn = OpenConnection();
+                    ownedConn = conn;
                 }
                 cmd = new SqlCeCommand(sqlString, conn);
                 cmd.CommandType = CommandType.Text;
@@ -402,6 +404,7 @@ namespace TorvoVo.Database
                 {
                     cmd.Dispose();
                 }
+                ownedConn?.Dispose();
             }
         }
 
@@ -414,7 +417,7 @@ namespace TorvoVo.Database
                 return -1;
             }
             SqlCeConnection conn = trans.Connection as SqlCeConnection;
-            SqlCeCommand cmd = new SqlCeCommand(sqlString, conn);
+            SqlCeCommand cmd = new SqlCeCommand(sqlString, conn, trans);
             cmd.CommandType = CommandType.Text;
             try
             {
@@ -435,6 +438,7 @@ namespace TorvoVo.Database
             SqlCeConnection conn = trans.Connection as SqlCeConnection;
             SqlCeCommand cmd = new SqlCeCommand(sqlString, conn);
             cmd.CommandType = CommandType.Text;
+            cmd.Transaction = trans;
             // AddRange copies the list's parameter objects onto the command, so parameters must
             // not be null.
             cmd.Parameters.AddRange(parameters.ToArray());
@@ -769,10 +773,12 @@ namespace TorvoVo.Database
             // Upgrade converts the file to the engine's current format, and Repair with
             // RecoverCorruptedRows then rebuilds the database described by the same connection
             // string, keeping the rows it can read.
-            var engine = new SqlCeEngine(connString);
-            //331 版本 做了修改 仅重建数据库会抛出异常 因此先执行一次 Upgrade 再执行 Repair
-            engine.Upgrade();
-            engine.Repair(connString, RepairOption.RecoverCorruptedRows);
+            using (var engine = new SqlCeEngine(connString))
+            {
+                //331 版本 做了修改 仅重建数据库会抛出异常 因此先执行一次 Upgrade 再执行 Repair
+                engine.Upgrade();
+                engine.Repair(connString, RepairOption.RecoverCorruptedRows);
+            }
         }
 
         /// <summary>
@@ -864,7 +870,7 @@ namespace TorvoVo.Database
             {
                 CommandType = CommandType.Text
             };
-            var temp = (string)cmd.ExecuteScalar();
+            var temp = cmd.ExecuteScalar() as string;
             if (temp != null)
             {
                 return Convert.FromBase64String(temp);
