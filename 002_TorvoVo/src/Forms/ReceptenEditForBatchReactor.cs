@@ -185,7 +185,7 @@ namespace TorvoVo.forms
       else
       {
         // For example, StofNo values 1, 2 and 5 in the table give a next number of 6.
-        StofNo = Convert.ToInt16(DataSource.Compute("max([StofNo])", "")) + 1;
+        StofNo = DataSource.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted && r["StofNo"] != DBNull.Value).Max(r => Convert.ToInt32(r["StofNo"])) + 1;
       }
       String[] allValidChemicalNames = ManageComponentHelper.GetAllValidComponentName().ToArray();
       System.Collections.Generic.Dictionary<String, String> items = new System.Collections.Generic.Dictionary<String, String>();
@@ -195,6 +195,7 @@ namespace TorvoVo.forms
       // cell.
       this.col06.DataSource = items.ToList();
       this.col07.DataSource = items.ToList();
+      this.col06.DisplayMember = "Value";
       this.col06.ValueMember = "Key";
       this.col07.DisplayMember = "Value";
       this.col07.ValueMember = "Key";
