@@ -201,7 +201,9 @@ namespace TorvoVo.forms
             {
                 // Otherwise new rows are numbered one past the largest StofNo present, for example
                 // 7 when the largest is 6.
-                StofNo = Convert.ToInt16(DataSource.Compute("max([StofNo])", "")) + 1;
+                StofNo = DataSource.Rows.Cast<DataRow>()
+                    .Where(r => r.RowState != DataRowState.Deleted && r["StofNo"] != DBNull.Value)
+                    .Max(r => Convert.ToInt32(r["StofNo"])) + 1;
             }
 
             string[] requireds = ManageComponentHelper.GetAllValidComponentName().ToArray();
@@ -214,6 +216,7 @@ namespace TorvoVo.forms
             col06.DataSource = dict.ToList();
             col07.DataSource = dict.ToList();
 
+            col06.DisplayMember = "Value";
             col06.ValueMember = "Key";
             col07.DisplayMember = "Value";
             col07.ValueMember = "Key";
