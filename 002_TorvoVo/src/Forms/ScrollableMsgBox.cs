@@ -29,18 +29,20 @@ namespace TorvoVo.forms
         /// </summary>
         public static void Show(IWin32Window owner, string message, string caption = null)
         {
-            var ins = new ScrollableMsgBox();
-            ins.Text = (caption != null ? caption : string.Empty);
-            ins.SetMessage(message);
-            if (owner != null)
+            using (var ins = new ScrollableMsgBox())
             {
-                ins.ShowInTaskbar = false;
-                ins.ShowDialog(owner);
-            }
-            else
-            {
-                ins.ShowInTaskbar = true;
-                ins.ShowDialog();
+                ins.Text = (caption != null ? caption : string.Empty);
+                ins.SetMessage(message);
+                if (owner != null)
+                {
+                    ins.ShowInTaskbar = false;
+                    ins.ShowDialog(owner);
+                }
+                else
+                {
+                    ins.ShowInTaskbar = true;
+                    ins.ShowDialog();
+                }
             }
         }
 
