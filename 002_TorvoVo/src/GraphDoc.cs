@@ -125,6 +125,9 @@ namespace TorvoVo {
       System.Runtime.Serialization.IFormatter formatter =
           new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
       GraphDoc doc = formatter.Deserialize(file) as GraphDoc;
+      if (doc == null) {
+        throw new System.Runtime.Serialization.SerializationException("The file does not contain a graph document.");
+      }
 
       doc.Location = loc;
       doc.UndoManager = new GoUndoManager();
