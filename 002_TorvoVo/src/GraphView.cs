@@ -176,6 +176,7 @@ namespace TorvoVo
             PointF loc = new PointF(e.MarginBounds.X + (e.MarginBounds.Width/2) - (stringSize.Width/2),
                                     e.MarginBounds.Y + e.MarginBounds.Height);
             g.DrawString(position, printFont, Brushes.Blue, loc);
+            printFont.Dispose();
             // The base decoration is still drawn after the page index, so this override adds to
             // the default output rather than replacing it.
             base.PrintDecoration(g, e, hpnum, hpmax, vpnum, vpmax);
@@ -1550,8 +1551,9 @@ namespace TorvoVo
                 finally {
                     if (stream != null) stream.Close();
                 }
+                return true;
             }
-            return true;
+            return false;
         }
 
         private void InitializeComponent()
@@ -1567,8 +1569,8 @@ namespace TorvoVo
                 APUNode o = go as APUNode;
                 if (o != null)
                 {
-                    // Each APUNode's bottom label visibility is set from MainForm.ShowLabel.
-                    o.BottomLabel.Visible = MainForm.ShowLabel;
+                    // Each APUNode's bottom label visibility is set from the requested value.
+                    o.BottomLabel.Visible = visibility;
                 }
             }
         }
