@@ -1,6 +1,6 @@
 /*
  * Modal dialog shown before a calculation without questionnaire, asking for a name for the run.
- * MainForm only waits for it to close.
+ * Closing it without OK cancels the run.
  */
 using System.Windows.Forms;
 using TorvoVo.Resources;

@@ -496,7 +496,10 @@ namespace TorvoVo
             }
 
             CalculationName calulationName = new CalculationName();
-            calulationName.ShowDialog();
+            if (calulationName.ShowDialog() == DialogResult.Cancel)
+            {
+                return;
+            }
             myUnitProperties.myGrids.ForEach(x => { x.EndEdit(); });
 
             TorvoVo.nodes.Calculation.CalculationWithQuestionnaire = false;
@@ -975,17 +978,16 @@ namespace TorvoVo
             if (s == null) return;
 
             string itemType = s.GetType().Name;
-            if (myLegenda.Items.IndexOf(itemType) > -1)
+            if (myLegenda.Items.IndexOf(itemType) == -1)
             {
-                return;
-            }
-            if(s.Visible)
-            {
-                myLegenda.Items.Add(itemType, true);
-            }
-            else
-            {
-                myLegenda.Items.Add(itemType, false);
+                if(s.Visible)
+                {
+                    myLegenda.Items.Add(itemType, true);
+                }
+                else
+                {
+                    myLegenda.Items.Add(itemType, false);
+                }
             }
             
             if(s.subGraphView != null && s.subGraphView.Doc != null )
