@@ -255,6 +255,7 @@ namespace TorvoVo
             myView.Doc.addCopyGoObject(new GoNode(), new PointF(0, 0));
             myView.Doc.Clear();
             myView.Doc.Changed += new GoChangedEventHandler(this.Doc_Changed);
+            myView.ObjectEdited -= new GoSelectionEventHandler(myView_ObjectEdited);
             myView.ObjectEdited += new GoSelectionEventHandler(myView_ObjectEdited);
             viewPanel.TabText = myView.Doc.Name;
             InitializeLagen();
@@ -350,6 +351,7 @@ namespace TorvoVo
                 myView.Doc.addCopyGoObject(new GoNode(), new PointF(0, 0));
                 myView.Doc.Clear();
                 myView.Doc.Changed += new GoChangedEventHandler(this.Doc_Changed);
+                myView.ObjectEdited -= new GoSelectionEventHandler(myView_ObjectEdited);
                 myView.ObjectEdited += new GoSelectionEventHandler(myView_ObjectEdited);
                 viewPanel.TabText = myView.Doc.Name;
                 InitializeLagen();
@@ -751,8 +753,9 @@ namespace TorvoVo
                     GoDocument doc = myView.Document;
                     doc.Bounds = RectangleF.Union(doc.Bounds, backGroundImage.Bounds);
                 }
-                catch (System.IO.IOException)
+                catch (System.IO.IOException ex)
                 {
+                    MessageBox.Show(ex.Message, GeneralForm.MSG_Error);
                 }
             }
         }
