@@ -74,17 +74,16 @@ namespace TorvoVo.Utility
         }
 
         /// <summary>
-        /// Finds the first add element in the document whose key attribute equals the given key.
+        /// Finds the first add element under appSettingsNode whose key attribute equals the given key.
         /// </summary>
         private static XmlElement FindAddElement(XmlNode appSettingsNode, string AppKey)
         {
             // A null key is searched as the empty string, so it matches an add element written
             // with key="".
             string key = AppKey ?? "";
-            // The leading // searches the whole document rather than only below appSettingsNode,
-            // so the first matching add element in document order wins, even one in another
-            // section.
-            foreach (XmlNode node in appSettingsNode.SelectNodes("//add[@key]"))
+            // Only the add elements that are direct children of appSettingsNode are searched, so
+            // the first matching one in document order wins.
+            foreach (XmlNode node in appSettingsNode.SelectNodes("add[@key]"))
             {
                 XmlElement element = node as XmlElement;
                 if (element != null && element.GetAttribute("key") == key)
