@@ -91,13 +91,15 @@ namespace TorvoVo.Utility
                 string filePath = Path.Combine(Common.GetUserAppPath(), @"logs") + @"\" + LogFileName;
                 // FileMode.Create overwrites an existing file, so each save replaces the previous
                 // log of the same name instead of appending to it.
-                FileStream fs = new FileStream(filePath, FileMode.Create);
-                StreamWriter logSw = new StreamWriter(fs);
-                foreach (string line in LogContentList)
+                using (FileStream fs = new FileStream(filePath, FileMode.Create))
+                using (StreamWriter logSw = new StreamWriter(fs))
                 {
-                    logSw.Write(line + System.Environment.NewLine);
+                    foreach (string line in LogContentList)
+                    {
+                        logSw.Write(line + System.Environment.NewLine);
+                    }
+                    logSw.Close();
                 }
-                logSw.Close();
                 // The list is cleared only after a full write. When an IOException is caught and
                 // sent to the error log, the lines stay in the list.
                 LogContentList.Clear();
