@@ -81,7 +81,7 @@ namespace TorvoVo.Utility
         {
             get
             {
-                return this.mArgs.Cancel;
+                return this.mArgs != null && this.mArgs.Cancel;
             }
         }
 
@@ -102,11 +102,16 @@ namespace TorvoVo.Utility
             this.mAsyncOperation = AsyncOperationManager.CreateOperation(null);
             this.mThread = new Thread(new ParameterizedThreadStart(this.RunDowork));
             this.mThread.IsBackground = true;
+            this.mArgs = new DoWorkEventArgs(args);
+            this.mIsBusy = true;
             this.mThread.Start(args);
         }
         public void CancelAsync()
         {
-            this.mArgs.Cancel = true;
+            if (this.mArgs != null)
+            {
+                this.mArgs.Cancel = true;
+            }
         }
         public void Abort()
         {
@@ -142,7 +147,7 @@ namespace TorvoVo.Utility
         private void RunDowork(object args)
         {
             Exception exception = null;
-            DoWorkEventArgs e = new DoWorkEventArgs(args);
+            DoWorkEventArgs e = this.mArgs ?? new DoWorkEventArgs(args);
 
             this.mArgs = e;
             this.mIsBusy = true;
