@@ -96,13 +96,15 @@ namespace TorvoVo.Utility
                 // FileMode.Create truncates any existing file, so each save replaces the last log.
                 // Entries added through LogEntityInfo hold several lines each and are written as
                 // one block followed by one more line break.
-                FileStream fs = new FileStream(filePath, FileMode.Create);
-                StreamWriter logSw = new StreamWriter(fs);
-                foreach (string line in LogContentList)
+                using (FileStream fs = new FileStream(filePath, FileMode.Create))
+                using (StreamWriter logSw = new StreamWriter(fs))
                 {
-                    logSw.Write(line + System.Environment.NewLine);
+                    foreach (string line in LogContentList)
+                    {
+                        logSw.Write(line + System.Environment.NewLine);
+                    }
+                    logSw.Close();
                 }
-                logSw.Close();
                 // The list is emptied only after the whole write. An IOException goes to the error
                 // log, and the lines remain for a later Save.
                 LogContentList.Clear();
