@@ -28,7 +28,7 @@ namespace TorvoVo.Utility
 
                     string key = line.Substring(0, index).Trim();
                     string value = index + 1 >= line.Length ? "" : line.Substring(index + 1).Trim();
-                    if (key.Length > 0) props.Add(key, value);
+                    if (key.Length > 0) props[key] = value;
                 }
             }
             return props;
