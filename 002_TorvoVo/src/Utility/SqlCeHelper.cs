@@ -167,6 +167,7 @@ namespace TorvoVo.Utility
             try
             {
                 conn = OpenDBConn();            
+                cmd.Connection = conn;
                 cmd.CommandType = CommandType.Text;
                 SqlCeDataAdapter adapter = new SqlCeDataAdapter(cmd);
                 adapter.Fill(dt);
@@ -336,10 +337,11 @@ namespace TorvoVo.Utility
         public int ExecuteNonQuery(string sqlString, SqlCeConnection conn)
         {
             SqlCeCommand cmd = null;
+            SqlCeConnection ownConn = null;
             try
             {
                 if(conn == null)
-                    conn = OpenDBConn();
+                    conn = ownConn = OpenDBConn();
 
                 cmd = new SqlCeCommand(sqlString, conn);
                 cmd.CommandType = CommandType.Text;
@@ -357,6 +359,8 @@ namespace TorvoVo.Utility
                 if (cmd != null)
                     cmd.Dispose();
 
+                if (ownConn != null)
+                    ownConn.Dispose();
             }
         }
         /// <summary>
@@ -371,6 +375,7 @@ namespace TorvoVo.Utility
                 return -1;
             }
             SqlCeCommand cmd = new SqlCeCommand(sqlString, (SqlCeConnection)trans.Connection);
+            cmd.Transaction = trans;
             cmd.CommandType = CommandType.Text;
 
             try
