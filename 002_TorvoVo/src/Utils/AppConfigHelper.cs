@@ -13,7 +13,7 @@ namespace TorvoVo.Utils
         {
             var xmlConfig = GetXmlConfiguration();
             var xmlElement = (XmlElement)xmlConfig.SelectSingleNode("//appSettings")
-                .SelectSingleNode(string.Format("//add[@key='{0}']", appSettingsKey));
+                .SelectSingleNode(string.Format("add[@key='{0}']", appSettingsKey));
             // A missing entry gives null. An entry with no value attribute gives an empty string,
             // because GetAttribute returns that.
             if (xmlElement == null)
