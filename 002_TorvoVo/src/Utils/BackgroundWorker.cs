@@ -117,7 +117,7 @@ namespace TorvoVo.Utils
         /// </summary>
         public bool CancellationPending
         {
-            // CancelAsync and this getter share the DoWorkEventArgs stored by RunDowork, so a
+            // CancelAsync and this getter share the DoWorkEventArgs stored by RunWorkerAsync, so a
             // Cancel set from outside is what DoWork sees as e.Cancel and becomes Cancelled in the
             // completion args.
             get { return mArgs.Cancel; }
@@ -152,10 +152,12 @@ namespace TorvoVo.Utils
             // synchronization context; without a context they run on thread-pool threads.
             mAsyncOperation = System.ComponentModel.AsyncOperationManager.CreateOperation(null);
 
+            mArgs = new DoWorkEventArgs(args);
+            mIsBusy = true;
             mThread = new Thread(RunDowork);
             // A background thread does not keep the process alive when the application exits.
             mThread.IsBackground = true;
-            mThread.Start(args);
+            mThread.Start(mArgs);
         }
         /// <summary>
         /// Allows code outside of DoWork to tell the thread that it
@@ -224,8 +226,8 @@ namespace TorvoVo.Utils
         {
             Exception ex = null;
 
-            // Build DoWorkEventArgs object
-            DoWorkEventArgs e = new DoWorkEventArgs(args);
+            // DoWorkEventArgs object built by RunWorkerAsync
+            DoWorkEventArgs e = (DoWorkEventArgs)args;
 
             mArgs = e;// store event arg object for further
             mIsBusy = true;
