@@ -481,7 +481,7 @@ namespace TorvoVo.nodes
             ss.EC50Daphnia = (currentComponents.EC50Daphnia != null ? TorvoVo.Utility.UnitHelper.GetToStandardValue((double)currentComponents.EC50Daphnia, currentComponents.EC50DaphniaGuiUnit) : 0);
             ss.IC50Bact = (currentComponents.IC50Bacterie != null ? TorvoVo.Utility.UnitHelper.GetToStandardValue((double)currentComponents.IC50Bacterie, currentComponents.IC50BacterieGuiUnit) : 0);
 
-            ss.BZV = (double)currentComponents.BZV;
+            ss.BZV = (currentComponents.BZV != null ? (double)currentComponents.BZV : 0);
             ss.Dampdruk = (currentComponents.DampDruk != null ? TorvoVo.Utility.UnitHelper.GetToStandardValue((double)currentComponents.DampDruk, currentComponents.DampDrukGuiUnit) : 0);
             ss.Molmassa = (currentComponents.MolecuulMassa != null ? TorvoVo.Utility.UnitHelper.GetToStandardValue((double)currentComponents.MolecuulMassa, currentComponents.MolMassaGuiUnit) : 0);
             ss.TLC50Vis = currentComponents.BlootstellingsduurLC50Vis != null ? TorvoVo.Utility.UnitHelper.GetToStandardValue((double)currentComponents.BlootstellingsduurLC50Vis, currentComponents.ExposureLC50FishGuiUnit) : 0;
@@ -495,7 +495,7 @@ namespace TorvoVo.nodes
             double ret;
             double time;
             double flow;
-            double v = d * d * Math.PI / 2;
+            double v = d * d * Math.PI / 4;
 
             double q = Constant.doorstroomcoeff * v * Rho * Math.Sqrt(2 * (P - Constant.Pa) / Rho + 2 * Constant.gravity * h);
             if (A == 0) A = 1;
