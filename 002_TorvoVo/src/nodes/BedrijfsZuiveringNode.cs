@@ -159,8 +159,9 @@ namespace TorvoVo.nodes
 
               if (QMFTIn.Stof.IsBactrel)
               {
-                // Both plant types use the same volume-based concentration. If typeZuivering
-                // matches neither value, conc_act stays 0.
+                // Low-load plants use the volume-based concentration, high-load plants the
+                // flow-over-spill-time concentration. If typeZuivering matches neither value,
+                // conc_act stays 0.
                 if (typeZuivering == TTypeZuivering.AeroobLaagbelast.ToString())
                 {
                   conc_act = conc_c(QMFTIn.M);  //[mg/l]
@@ -168,7 +169,7 @@ namespace TorvoVo.nodes
                 else
                 if (typeZuivering == TTypeZuivering.AeroobHoogbelast.ToString())
                 {
-                  conc_act = conc_c(QMFTIn.M);
+                  conc_act = conc_a(QMFTIn.M, QMFTIn.T);
                 }
 
                 CalculationLog.LogMethodName(String.Format("BWZI: Crwzi = {0}; IC50Bact = {1}", conc_act, QMFTIn.Stof.IC50Bact));
