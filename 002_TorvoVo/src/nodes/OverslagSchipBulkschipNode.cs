@@ -154,6 +154,7 @@ namespace TorvoVo.nodes
                                 pd = 0.5 * Constant.TSBC.fracLozingOpSchipLekArm;
                                 CalculationLog.LogMethodName("Overslag schip Lekkage verbinding: po = " + po.ToString() + "; pb = " + pb.ToString() + "; pd = " + pd.ToString());
                                 break;
+                            case 30:
                             
                             case 8:
                             
@@ -196,6 +197,7 @@ namespace TorvoVo.nodes
                                 pd = 0.5 * Constant.TSBC.fracLozingOpSchipLekSlang;
                                 CalculationLog.LogMethodName("Overslag schip Lekkage verbinding: po = " + po.ToString() + "; pb = " + pb.ToString() + "; pd = " + pd.ToString());
                                 break;
+                            case 30:
                             
                             case 8:
                             
