@@ -131,7 +131,8 @@ namespace TorvoVo.nodes
 
         /// <summary>
         /// Progress is reported at 1 on entry and 100 on exit, and the value returned is the
-        /// message count from BerekenBasisscenarios.
+        /// message count from BerekenBasisscenarios, or the last non-zero result of
+        /// BerekenOntwikkelingen.
         /// </summary>
         public override int RekenMR() {
             CalculationLog.LogMethodName(data.naam.propertyValue);
@@ -166,7 +167,10 @@ namespace TorvoVo.nodes
 
                 //-- do the ontwikkeling for each QMFT that was found in the first set of 
                 //-- calculations
-                this.BerekenOntwikkelingen( OntwikkelingQMFT);
+                int ontwikkelingResult = this.BerekenOntwikkelingen( OntwikkelingQMFT);
+                if (ontwikkelingResult != 0) {
+                    nrMessages = ontwikkelingResult;
+                }
 
                 //-- delete all of the QMFT that have been handled
                 LResultsQMFT.RemoveAt(i);
