@@ -123,8 +123,8 @@ namespace TorvoVo.nodes
                     TorvoVo.Utility.CalculationLog.LogMethodName("Result PompUnit Scenario 1.: Pump not functioning, Overflow; calculating next unit with: ", QMFTnw);
                     //overstroming
                     if (!QMFTnw.AppendPathSuccess(0, ((APUNode)nextUnit).data.id)) { return 7; }
-                    // The same object is passed as both arguments, so the path that
-                    // CalculateNextUnit extends belongs to the QMFT the next unit calculates with.
+                    // The same object is passed as both arguments, so the path extended above
+                    // belongs to the QMFT the next unit calculates with.
                     CalculateNextUnit(nextUnit, 0, QMFTnw, QMFTnw);
                 }
                 else
@@ -195,11 +195,11 @@ namespace TorvoVo.nodes
                 QMFTnw.F = QMFTnw.F * pOperationalPump;
                 double hoeveelheidWegtePompen = QMFTIn.T * qPompFull;
                 //volume in buffer
-                TorvoVo.Utility.CalculationLog.LogMethodName("PompPut Scenario 3.: Pump operational, pump flow. Volume pumped away = Vpumped + VbergendVolume: " + hoeveelheidWegtePompen + Convert.ToDouble(((TorvoVo.DataModel.ProteusUnitData)this.data).bergendVolume.propertyStandardValue));
+                TorvoVo.Utility.CalculationLog.LogMethodName("PompPut Scenario 3.: Pump operational, pump flow. Volume pumped away = Vpumped + VbergendVolume: " + (hoeveelheidWegtePompen + Convert.ToDouble(((TorvoVo.DataModel.ProteusUnitData)this.data).bergendVolume.propertyStandardValue)));
                 // The forwarded volume is the stored volume plus what the pump removes over the
-                // spill duration; in the example that is 2 + 5 = 7 m3, a mass factor of 0.7, and a
-                // new duration of 7 / 0.05 = 140 s at the pump rate.
-                QMFTnw.V = Convert.ToDouble(((TorvoVo.DataModel.ProteusUnitData)this.data).bergendVolume.propertyStandardValue) + hoeveelheidWegtePompen;
+                // spill duration, at most the incoming volume; in the example that is 2 + 5 = 7 m3,
+                // a mass factor of 0.7, and a new duration of 7 / 0.05 = 140 s at the pump rate.
+                QMFTnw.V = Math.Min(QMFTIn.V, Convert.ToDouble(((TorvoVo.DataModel.ProteusUnitData)this.data).bergendVolume.propertyStandardValue) + hoeveelheidWegtePompen);
                 factorMassaAfname = QMFTnw.V / QMFTIn.V;
                 QMFTnw.M = QMFTnw.M * factorMassaAfname;
                 QMFTnw.T = QMFTnw.V / qPompFull;
@@ -223,15 +223,14 @@ namespace TorvoVo.nodes
             return rc;
         }
         /// <summary>
-        /// Extends the path of appendPathQMFT with the index and the next unit's id, and returns
-        /// without further work if that fails. It then dispatches refQMFT by runtime type: process
+        /// Expects the caller to have extended the path of appendPathQMFT with the index and the
+        /// next unit's id already. It dispatches refQMFT by runtime type: process
         /// units recalculate developments, water-system units compute effects, and a unit of any
         /// other type receives nothing. The results of the downstream calls are not passed back.
         /// </summary>
         private void CalculateNextUnit(object nextUnit, int index, TorvoVo.DataModel.QMFT appendPathQMFT, TorvoVo.DataModel.QMFT refQMFT)
         {
             TorvoVo.Utility.CalculationLog.LogMethodName(data.naam.propertyValue, appendPathQMFT);
-            if (!appendPathQMFT.AppendPathSuccess(index, ((APUNode)nextUnit).data.id)) { return; }
             if (InheritsFrom(nextUnit.GetType(), typeof(ProteusUnitNode)))
             {
                 ProteusUnitNode pun = (ProteusUnitNode)nextUnit;
