@@ -144,10 +144,10 @@ namespace TorvoVo.nodes
                     BrandDuurDashCoeff = 0.0;
                 }
 
-                // The fire scenario takes the ignition share of the base frequency, and kopieQMFT
+                // The fire scenario takes the ignition share of the base frequency, and BasisQMFT
                 // keeps the complementary share.
                 newQMFT.F = kopieQMFT.F * BrandDuurDashCoeff;
-                kopieQMFT.F = kopieQMFT.F * (1.0 - BrandDuurDashCoeff);
+                BasisQMFT.F = kopieQMFT.F * (1.0 - BrandDuurDashCoeff);
 
                 RescQMFT.Add(newQMFT);
             }
