@@ -150,6 +150,7 @@ namespace TorvoVo.nodes
                 for (j = (nextQMFT.Count - 1); j >= 0; j--)
                 {
                     tempQMFT = nextQMFT[j];
+                    scenario = 0;
                     if (!String.IsNullOrEmpty(tempQMFT.scenarioID))
                     {
                         scenario = Convert.ToInt32(tempQMFT.scenarioID);
