@@ -762,8 +762,8 @@ namespace TorvoVo.nodes
                         QmftBrndo = (QMFT)qmft.Copy();
                         QmftBrndo.scenarioID = 26.ToString();//ac.2.8 1i1345.24
                         QmftBrndo.brand = true;
-                        QmftBrndo.M = Math.Max(BasisQMFT.M, QmftBrand.M + 0.5 * BasisQMFT.ss.MperO);
-                        QmftBrndo.V = QmftBrndo.M / BasisQMFT.Stof.Dichtheid + Q * tBr;
+                        QmftBrndo.M = Math.Max(BasisQMFT.M, QmftBrand.M + 0.5 * qmft.ss.MperO);
+                        QmftBrndo.V = QmftBrndo.M / stof.Dichtheid + Q * tBr;
                         QmftBrndo.Bluswatervolume = Q * tBr;
                         QmftBrndo.T = QmftBrand.T;
                         QmftBrndo.F = QmftBrand.F * DataModel.Constant.TTC.PDomino;
