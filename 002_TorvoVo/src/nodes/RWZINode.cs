@@ -199,18 +199,18 @@ namespace TorvoVo.nodes
 
                 if (sZuiveringstype == DataModel.TTypeRWZI.OxidatieBed.ToString())
                 {
-                    fZbas = (1.25 * fBZV_Ontwerp) * 24 * 3600;
-                    CalculationLog.Add("OxidatieBed: bzv_lim = 1.25 * BZV_OntwerpBelasting");
+                    fZbas = (rwzi_oxidbed * fBZV_Ontwerp) * 24 * 3600;
+                    CalculationLog.Add(string.Format("OxidatieBed: bzv_lim = {0} * BZV_OntwerpBelasting", rwzi_oxidbed));
                 }
                 else if (sZuiveringstype == DataModel.TTypeRWZI.LaagBelast.ToString())
                 {
-                    fZbas = (2.0 * fBZV_Ontwerp) * 24 * 3600;
-                    CalculationLog.Add("laagbelast: bzv_lim = 2.0 * BZV_OntwerpBelasting");
+                    fZbas = (rwzi_laag * fBZV_Ontwerp) * 24 * 3600;
+                    CalculationLog.Add(string.Format("laagbelast: bzv_lim = {0} * BZV_OntwerpBelasting", rwzi_laag));
                 }
                 else if (sZuiveringstype == DataModel.TTypeRWZI.HoogBelast.ToString())
                 {
-                    fZbas = (1.5 * fBZV_Ontwerp) * 24 * 3600;
-                    CalculationLog.Add("Hoogbelast: bzv_lim = 1.5 * BZV_OntwerpBelasting");
+                    fZbas = (rwzi_hoog * fBZV_Ontwerp) * 24 * 3600;
+                    CalculationLog.Add(string.Format("Hoogbelast: bzv_lim = {0} * BZV_OntwerpBelasting", rwzi_hoog));
                 }
 
                 CalculationLog.Add(string.Format("bzv_lim = {0}; Ztot = {1}",fZbas,fZtot));
