@@ -133,6 +133,8 @@ namespace TorvoVo.nodes
 	        // When M / LC50 exceeds the column, the whole column is the result.
 	        if (QMFTIn.M / QMFTIn.Stof.LC50 > Colonne)
 		        Result = Colonne;
+		    else
+		        Result = Math.Min(Colonne, base.BerekenToxVolumeContaminatie(QMFTIn));
 
             return Result;
 	   }
