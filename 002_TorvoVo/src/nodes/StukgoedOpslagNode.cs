@@ -110,6 +110,7 @@ namespace TorvoVo.nodes
             BasisQMFT = null;
 
 
+            int total = RescQMFT.Count;
             for (int q = RescQMFT.Count - 1; q >= 0; q--)
             {
 
@@ -120,7 +121,7 @@ namespace TorvoVo.nodes
 
                 RescQMFT.RemoveAt(q);
                 
-                Calculation.Worker.ReportProgress(-1, new CustomProgress(this.data.naam.propertyValue, (int)(((q + 1.0) / RescQMFT.Count) * 100)));                
+                Calculation.Worker.ReportProgress(-1, new CustomProgress(this.data.naam.propertyValue, (int)(((total - q) * 100.0) / total)));                
             }
 
             Calculation.Worker.ReportProgress(-1, new CustomProgress(this.data.naam.propertyValue, 100));
@@ -473,6 +474,8 @@ namespace TorvoVo.nodes
             double opzec = Value;
 
             //Checking if the surface area of the storage building is large enough for al the associated building cells
+            if (this.subNodeList == null)
+                GetSubNodes();
             for (int i = 0; i < this.subNodeList.Count; i++)
             {
                 OpslagsectieNode units = this.subNodeList[i];
