@@ -421,12 +421,14 @@ namespace TorvoVo.nodes
                 catch (Exception ex)
                 {
                     CalculationLog.Add("!!!!!!! Exception in IntroduceBZVInPlug: " + ex.ToString());
+                    throw;
                 }
 
                 t2DcelList.ElementAt<T2DCel>(1).Input_bzv(tempDeltaT, dMlozdt, volumeCell, oldIndex, newIndex);
 
                 T2DCel t2Dcel = t2DcelList.ElementAt<T2DCel>(0);
                 t2Dcel.Input_bzv(tempDeltaT, dMlozdt, volumeCell, oldIndex, newIndex);
+                nrCellsContaminated = celno = 0;
                 CalculateConcentration(index_t, timeInSimulation, kX, kY, ref nrCellsContaminated, ref celno,
                     tempDeltaT);
                 timeInSimulation += tempDeltaT;
@@ -435,6 +437,7 @@ namespace TorvoVo.nodes
                     ++celYes;
                 else
                     ++celno;
+                maximumNumberOfCellsContaminated = Math.Max(nrCellsContaminated, maximumNumberOfCellsContaminated);
                 ++plugIndexFromOrigin;
 
                 var progressPercentage = (int) ((timeInSimulation / T) * 100);
