@@ -104,7 +104,7 @@ namespace TorvoVo.nodes
             double abzv;
 
             abzv = conc_O2[oud] / (conc_O2[oud] + ModCascade.min_conc_o2) * conc_bzv[oud] * (1.0 - Math.Exp(-ModCascade.BZV_afbraakcoef * tijdstap));
-            abzv = Math.Min(conc_O2[oud] - ModCascade.min_conc_o2, abzv);
+            abzv = Math.Max(Math.Min(conc_O2[oud] - ModCascade.min_conc_o2, abzv), 0);
             conc_bzv[nieuw] = Math.Max((conc_bzv[nieuw] - abzv), 0);
             conc_O2[nieuw] = Math.Max((conc_O2[nieuw] - abzv), 0);
         }
@@ -705,7 +705,7 @@ namespace TorvoVo.nodes
             tijd = 0;
             celExp = 0;
 
-            double dMlozdt = QMFTin.M * QMFTin.Stof.BZV / Math.Max(Convert.ToInt64(QMFTin.T / tijdstap), 1); //mass of BZV throw away per time step
+            double dMlozdt = QMFTin.M * QMFTin.Stof.BZV / Math.Max(Convert.ToInt64(Math.Floor(QMFTin.T / tijdstap)), 1); //mass of BZV throw away per time step
             CalculationLog.LogMethodName("Amount of spill per time dMlozdt: " + dMlozdt.ToString());
 
             //Well mix cel to initial amount of BZV
