@@ -644,8 +644,8 @@ namespace TorvoVo.nodes
             {
                 Utility.CalculationLog.Add("dM2_air dampdruk < 0.9 atmosfeer: ");
                 // Between the two limits a logarithmic vapour-pressure term replaces the linear
-                // one. The .001 term is added to Dampdruk inside the logarithm.
-                result = u_0 * stof.Molmassa * Math.Log10(101325.0 + (stof.Dampdruk + .001) / (101325.0 - stof.Dampdruk)) / (Constant.R * 293);
+                // one. It is scaled by 101325 so it stays close to the linear branch near 0.2 atmosphere.
+                result = u_0 * stof.Molmassa * 101325.0 * Math.Log(101325.0 / (101325.0 - stof.Dampdruk)) / (Constant.R * 293);
             }
             else
             {
@@ -1130,8 +1130,8 @@ namespace TorvoVo.nodes
             if (vstof <= Xx_x05)
             {
                 // A reach up to Xx_x05 gives a partial cloud. With Xx_x05 100, breedte 20 and
-                // vstof 40, the volume is 0.5 × 40 × 60 / 100 × 20 = 240.
-                Vwolk = 0.5 * vstof * (Xx_x05 - vstof) / Xx_x05 * datatmpbw;
+                // vstof 40, the volume is 0.5 × 40 × 40 / 100 × 20 = 160.
+                Vwolk = 0.5 * vstof * vstof / Xx_x05 * datatmpbw;
                 Utility.CalculationLog.Add("2D: Vwolk: " + Vwolk);
             }
             else
