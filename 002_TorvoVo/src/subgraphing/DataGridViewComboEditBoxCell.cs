@@ -45,6 +45,17 @@ namespace TorvoVo.subgraphing
             }
         }
 
+        public override void DetachEditingControl()
+        {
+            DataGridViewComboBoxEditingControl comboBoxControl = this.DataGridView == null ? null : this.DataGridView.EditingControl as DataGridViewComboBoxEditingControl;
+            if (comboBoxControl != null)
+            {
+                // remove the SelectedIndexChanged event handler before the control is reused
+                comboBoxControl.SelectedIndexChanged -= SelectedIndexChanged;
+            }
+            base.DetachEditingControl();
+        }
+
         // the SelectedIndexChanged event handler
         public void SelectedIndexChanged(object sender, EventArgs e)
         {
