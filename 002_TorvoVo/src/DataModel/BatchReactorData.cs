@@ -55,6 +55,7 @@ namespace TorvoVo.DataModel
             {
                 Recepten.propertyValue = "Recepten: " + (ReceptenSubData.Rows.Count - 1);
             }
+            form.Dispose();
 
             if (this.PropertyChangedEvent != null)
             {
