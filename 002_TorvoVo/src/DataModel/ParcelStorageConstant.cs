@@ -37,7 +37,7 @@ namespace TorvoVo.DataModel
             BOZB = (float)Constant.GetConstant("BrandOppervlakZuurstofBeperking", 300f);
             // KZB_VB takes the BrandSnelheid constant, default 0.025, while the other KZB fields
             // take door and hatch constants further down.
-            KZB_VB = (float)Constant.GetConstant("BrandSnelheid", 0.025);
+            KZB_VB = (float)Constant.GetConstant("BrandSnelheid", 0.025f);
             GetMatrix("SGOC.BrandOppervlak", lijstMatrixConst, ref BO, 7, 0);
             // IBF has six slots but receives five values starting at index 1, so IBF[1] to IBF[5]
             // hold Value1 to Value5 and IBF[0] stays 0. BO receives seven values at 0 to 6.
@@ -46,11 +46,11 @@ namespace TorvoVo.DataModel
             GetMatrix("SGOC.VBlusWater", lijstMatrixConst, ref BS_VB, 7);
             GetMatrix("SGOC.TBlus", lijstMatrixConst, ref BS_TB, 7);
             GetMatrix("SGOC.POntwikkeling", lijstMatrixConst, ref BS_PO, 7);
-            KZB_AD = (float)Constant.GetConstant("AutomatischeDeuren", 0.98);
-            KZB_AL = (float)Constant.GetConstant("AutomatischeLuiken", 0.98);
+            KZB_AD = (float)Constant.GetConstant("AutomatischeDeuren", 0.98f);
+            KZB_AL = (float)Constant.GetConstant("AutomatischeLuiken", 0.98f);
             KZB_BO = (float)Constant.GetConstant("BuitenOpslag", 0f);
             KZB_GD = (float)Constant.GetConstant("GeenDeuren", 0f);
-            KZB_NAD = (float)Constant.GetConstant("NietAutomatischeDeuren", 0.9);
+            KZB_NAD = (float)Constant.GetConstant("NietAutomatischeDeuren", 0.9f);
             KZB_NAL = (float)Constant.GetConstant("NietAutomatischeLuiken", 0f);
         }
         /// <summary>

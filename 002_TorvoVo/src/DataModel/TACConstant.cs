@@ -21,9 +21,9 @@ namespace TorvoVo.DataModel
         /// The F-factor defaults are double literals, and the returned value is cast to float here,
         /// which keeps about seven significant digits.
         /// </summary>
-        public float ffan = (float)Constant.GetConstant("TAC.FFactor.AutomatischeNiveauControl", 0.01);
-        public float ffva= (float)Constant.GetConstant("TAC.FFactor.VolledigAutomatisch", 0.005);
-        public float ffvh= (float)Constant.GetConstant("TAC.FFactor.VolledigHandBediend",0.05);
+        public float ffan = (float)Constant.GetConstant("TAC.FFactor.AutomatischeNiveauControl", 0.01f);
+        public float ffva= (float)Constant.GetConstant("TAC.FFactor.VolledigAutomatisch", 0.005f);
+        public float ffvh= (float)Constant.GetConstant("TAC.FFactor.VolledigHandBediend",0.05f);
         /// <summary>
         /// The reaction-time defaults rise from 5 for the minimal case through 10 and 30 to 60 for
         /// the maximal case.

@@ -37,24 +37,24 @@ namespace TorvoVo.DataModel
         /// Only the two Breuk and two Lek cases have an MFractieLozingOpSchip constant, each
         /// defaulting to 0.5; Overvullen has an outflow time but no fraction.
         /// </summary>
-        public float fracLozingOpSchipBreukArm = (float)Constant.GetConstant("TSBC.BreukArm.MFractieLozingOpSchip", 0.5);
-        public float fracLozingOpSchipBreukSlang = (float)Constant.GetConstant("TSBC.BreukSlang.MFractieLozingOpSchip", 0.5);
-        public float fracLozingOpSchipLekArm = (float)Constant.GetConstant("TSBC.LekArm.MFractieLozingOpSchip", 0.5);
-        public float fracLozingOpSchipLekSlang = (float)Constant.GetConstant("TSBC.LekSlang.MFractieLozingOpSchip", 0.5);
+        public float fracLozingOpSchipBreukArm = (float)Constant.GetConstant("TSBC.BreukArm.MFractieLozingOpSchip", 0.5f);
+        public float fracLozingOpSchipBreukSlang = (float)Constant.GetConstant("TSBC.BreukSlang.MFractieLozingOpSchip", 0.5f);
+        public float fracLozingOpSchipLekArm = (float)Constant.GetConstant("TSBC.LekArm.MFractieLozingOpSchip", 0.5f);
+        public float fracLozingOpSchipLekSlang = (float)Constant.GetConstant("TSBC.LekSlang.MFractieLozingOpSchip", 0.5f);
         /// <summary>
         /// The 6.7e-11 default is a double literal. The float cast keeps it nonzero, since float
         /// reaches down to about 1e-38, but with only about seven significant digits.
         /// </summary>
-        public float agsfinit = (float)Constant.GetConstant("TSBC.AanvaringGemeerdSchip.FInitiele", 6.7e-11);
+        public float agsfinit = (float)Constant.GetConstant("TSBC.AanvaringGemeerdSchip.FInitiele", 6.7e-11f);
         /// <summary>
         /// Small and large outflow each have their own F, V and T constants. Both T defaults are
         /// 1800, while the F and V defaults differ: 0.2 and 30 for small versus 0.1 and 75 for
         /// large.
         /// </summary>
-        public float agsfklein = (float)Constant.GetConstant("TSBC.AanvaringGemeerdSchip.FKleineUitstroming", 0.2);
+        public float agsfklein = (float)Constant.GetConstant("TSBC.AanvaringGemeerdSchip.FKleineUitstroming", 0.2f);
         public float agsvklein = (float)Constant.GetConstant("TSBC.AanvaringGemeerdSchip.VKleineUitstroming", 30f);
         public float agstklein = (float)Constant.GetConstant("TSBC.AanvaringGemeerdSchip.TKleineUitstroming", 1800f);
-        public float agsfgroot = (float)Constant.GetConstant("TSBC.AanvaringGemeerdSchip.FGroteUitstroming", 0.1);
+        public float agsfgroot = (float)Constant.GetConstant("TSBC.AanvaringGemeerdSchip.FGroteUitstroming", 0.1f);
         public float agsvgroot = (float)Constant.GetConstant("TSBC.AanvaringGemeerdSchip.VGroteUitstroming", 75f);
         public float agstgroot = (float)Constant.GetConstant("TSBC.AanvaringGemeerdSchip.TGroteUitstroming", 1800f);
         #endregion

@@ -25,7 +25,7 @@ namespace TorvoVo.DataModel
         /// </summary>
         public double[] fractieVerlading = new double[11];
         public double[] uitstroomtijd = new double[11];
-        public float SgPfractieLozingOpSchip = (float)Constant.GetConstant("Algemeen.PFractieLozingOpSchip", 0.5);
+        public float SgPfractieLozingOpSchip = (float)Constant.GetConstant("Algemeen.PFractieLozingOpSchip", 0.5f);
 
         #region Constructors/Destructors
 

@@ -385,7 +385,7 @@ namespace TorvoVo.nodes
             }
             LocalQMFT.F = LocalQMFT.F * Overslagduur / Constant.secondsperhour;
 
-            q = q * Math.Pow((float)Constant.GetConstant("Lek2DiameterVerhouding", 0.1), 2);
+            q = q * Math.Pow((float)Constant.GetConstant("Lek2DiameterVerhouding", 0.1f), 2);
             CalculationLog.LogMethodName("   Falen overslagverbinding q = " + q.ToString());
 
             LocalQMFT.V = LocalQMFT.T * q;
