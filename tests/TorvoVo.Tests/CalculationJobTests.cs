@@ -177,7 +177,7 @@ namespace TorvoVo.Tests
             bulk.GetTankList();
         }
 
-        private BulkOpslagNode Chain(APUNode end, double olieVulling)
+        private BulkOpslagNode Chain(APUNode end, double olieVulling, PutNode put = null)
         {
             BulkOpslagNode bulk = new BulkOpslagNode();
             SetTank(bulk, olieVulling);
@@ -187,7 +187,7 @@ namespace TorvoVo.Tests
             bd.bufferendVolume.propertyValue = "0";
             bd.Oppervlak.propertyValue = "1000";
             bd.Blusstof.propertyValue = TBlusStof.bsWater.ToString();
-            PutNode put = new PutNode();
+            put = put ?? new PutNode();
             RioolNode riool = new RioolNode();
             foreach (ProteusUnitNode n in new ProteusUnitNode[] { put, riool })
             {
@@ -277,9 +277,29 @@ namespace TorvoVo.Tests
             StringAssert.Contains("Oppervlak", Calculation.GetPropertyErrorMessage());
 
             ((BulkOpslagData)bulk.data).Oppervlak.propertyValue = "1000";
+            AnswerDialogs(DialogResult.Cancel);
+            Call(form, "Tsmi_BerekenRisWithoutQ_Click", null, EventArgs.Empty);
+            Assert.IsNull(Get<CalculationProgressForm>(form, "progressForm"));
             DataGridView rows = Calculate();
             Assert.IsNotEmpty(Masses(rows, "olie", "3"));
             Assert.IsFalse(Get<BackgroundWorker>(form, "backgroundCalculationWorker").IsBusy);
+        }
+
+        [Test]
+        public void APumpPitPassesTheSpillOnWithEachStepOnceInItsPath()
+        {
+            AddSubstancesThroughStoffen();
+            PompPutNode pit = new PompPutNode();
+            ((PompPutData)pit.data).capaciteitPomp.propertyValue = "1";
+            Chain(new RivierNode(), 75, pit);
+
+            string[] paths = Calculate().Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[8].Value).ToArray();
+            Assert.IsTrue(paths.Any(p => p.Contains(pit.UniqueId + "[D]->")), string.Join("\n", paths));
+            foreach (string path in paths)
+            {
+                string[] steps = path.Split(new[] { "->" }, StringSplitOptions.None).Select(x => x.Split('[')[0]).ToArray();
+                CollectionAssert.IsEmpty(steps.Where((x, i) => i > 0 && x == steps[i - 1]), path);
+            }
         }
 
         [Test]

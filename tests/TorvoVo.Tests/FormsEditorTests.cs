@@ -173,6 +173,16 @@ namespace TorvoVo.Tests
             SqlCeHelper.UpdateTablesProject(SqlCeHelper.GetDataSource(projectFile));
             Load();
             Assert.IsTrue(DataProvider.Components.Any(c => c.Name == "Teststof"));
+
+            ManageComponents again = OpenManageComponents();
+            DataGridView grid = Find<DataGridView>(again, "dgvComponents");
+            AddSubstance(again, "Tweede");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Name"].Value == "Teststof").Cells["Name"];
+            Click(again, "btnDelete");
+            AddSubstance(again, "Derde");
+            Click(again, "btnAccept");
+            CollectionAssert.AreEquivalent(new[] { "Tweede", "Derde" }, DataProvider.Components.Select(c => c.Name));
+            Assert.AreEqual(2, DataProvider.Components.Select(c => c.ComponentID).Distinct().Count());
         }
 
         [Test]
