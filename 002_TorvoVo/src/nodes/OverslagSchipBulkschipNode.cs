@@ -154,6 +154,7 @@ namespace TorvoVo.nodes
                                 pd = 0.5 * Constant.TSBC.fracLozingOpSchipLekArm;
                                 CalculationLog.LogMethodName("Overslag schip Lekkage verbinding: po = " + po.ToString() + "; pb = " + pb.ToString() + "; pd = " + pd.ToString());
                                 break;
+                            case 30:
                             
                             case 8:
                             
@@ -196,6 +197,7 @@ namespace TorvoVo.nodes
                                 pd = 0.5 * Constant.TSBC.fracLozingOpSchipLekSlang;
                                 CalculationLog.LogMethodName("Overslag schip Lekkage verbinding: po = " + po.ToString() + "; pb = " + pb.ToString() + "; pd = " + pd.ToString());
                                 break;
+                            case 30:
                             
                             case 8:
                             
@@ -383,7 +385,7 @@ namespace TorvoVo.nodes
             }
             LocalQMFT.F = LocalQMFT.F * Overslagduur / Constant.secondsperhour;
 
-            q = q * Math.Pow((float)Constant.GetConstant("Lek2DiameterVerhouding", 0.1), 2);
+            q = q * Math.Pow((float)Constant.GetConstant("Lek2DiameterVerhouding", 0.1f), 2);
             CalculationLog.LogMethodName("   Falen overslagverbinding q = " + q.ToString());
 
             LocalQMFT.V = LocalQMFT.T * q;
