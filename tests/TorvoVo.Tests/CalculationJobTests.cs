@@ -18,7 +18,7 @@ using static TorvoVo.Tests.MainFormHarness;
 namespace TorvoVo.Tests
 {
     /// <summary>
-    /// Issue 13 from the main window: substances (Analyse > Stoffen), the risk calculation
+    /// From the main window: substances (Analyse > Stoffen), the risk calculation
     /// (Analyse > Bereken risico's), its result window, and the hidden calculation with
     /// questionnaire, on the template's own frequencies.
     /// </summary>

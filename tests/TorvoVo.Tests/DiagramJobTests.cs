@@ -1,5 +1,5 @@
 /*
- * The diagram-building jobs of the main window (issue 11, jobs J13-J25): placing each unit type
+ * The diagram-building jobs of the main window: placing each unit type
  * from its toolbar button, linking units and the link context menu, the unit properties panel,
  * the substance and recipe editors, renaming a unit in place, and the sub-diagram editors of the
  * three storage units. Each test drives MainForm, its GraphView and the dialogs they open; modal

@@ -1,5 +1,5 @@
 /*
- * The editing, view, layer, legend and panel commands of the main window (jobs J26-J43), each run
+ * The editing, view, layer, legend and panel commands of the main window, each run
  * through the menu handlers of MainForm or the GraphView on a fresh project with a few units.
  */
 using System;

@@ -1,5 +1,5 @@
 /*
- * The project-file jobs of the main window (issue 10): New, Save as, Save, Open, recent projects,
+ * The project-file jobs of the main window: New, Save as, Save, Open, recent projects,
  * Exit and the company data, driven through MainForm's own handlers on a diagram of two linked
  * units. Dialogs the handlers open are answered in code; where a handler needs a file name from a
  * file dialog, the test calls the code below it (SaveProject / OpenProject) with a chosen path.
