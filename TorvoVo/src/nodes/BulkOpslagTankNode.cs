@@ -152,7 +152,7 @@ namespace TorvoVo.nodes
 
             int ret = 0;
 
-            QMFT tempQMFT = (QMFT)BasisQMFT.Copy();
+            QMFT tempQMFT = BasisQMFT.Copy();
 
             try
             {

@@ -160,7 +160,7 @@ namespace TorvoVo.nodes
             float tempDiameter = Convert.ToSingle((this.data as OverslagWegData).Diameteroverslagverbinding.propertyStandardValue);
             double tempPompflow = Pompflow(tempDiameter);
             
-            tempQMFT = (QMFT) BasisQMFT.Copy();
+            tempQMFT = BasisQMFT.Copy();
             tempQMFT.scenarioID = 13.ToString();
 
             // Mencomputed frequency from either questionnaire or constants
@@ -191,7 +191,7 @@ namespace TorvoVo.nodes
 
             CalculationLog.LogMethodName("   FalenOverslagverbinding 1 Resulting QMFT: ", tempQMFT);
 
-            tempQMFT = (QMFT)BasisQMFT.Copy();
+            tempQMFT = BasisQMFT.Copy();
             tempQMFT.scenarioID = 14.ToString();
 
             // Mencomputed frequency from either questionnaire or constants
@@ -240,7 +240,7 @@ namespace TorvoVo.nodes
             CalculationLog.LogMethodName(data.naam.propertyValue, BasisQMFT);
             int ret = 0;
 
-            QMFT tempQMFT = (QMFT)BasisQMFT.Copy();
+            QMFT tempQMFT = BasisQMFT.Copy();
 
             if (Calculation.CalculationWithQuestionnaire)
                 tempQMFT.F = Questionnaire.GetFrequency(Constant.TVC.freqFalen) * tempQMFT.ss.tijdfractie * AantalOverslagen / Constant.secondsperyear;
@@ -276,7 +276,7 @@ namespace TorvoVo.nodes
             float tempDiameter = Convert.ToSingle((this.data as OverslagWegData).Diameteroverslagverbinding.propertyStandardValue);
             double tempPompflow = Pompflow(tempDiameter);
             
-            tempQMFT = (QMFT) BasisQMFT.Copy();
+            tempQMFT = BasisQMFT.Copy();
 
             // Mencomputed frequency from either questionnaire or constants
             if (Calculation.CalculationWithQuestionnaire)
@@ -355,7 +355,7 @@ namespace TorvoVo.nodes
                         debiet = debiet / Constant.RatioWaterSchuim;
 
                     // Brandbare Scenario
-                    QMFT tempQMFT = (QMFT)temp2QMFT.Copy();
+                    QMFT tempQMFT = temp2QMFT.Copy();
                     tempQMFT.brand = true;
 
                     // Geeft aan dit een scenario is dat naar aanleiding van een

@@ -408,7 +408,7 @@ namespace TorvoVo.nodes
             retval = 0;
             // One working record is reused for all substances with only ss replaced; the scenario
             // methods copy it again before adding, so added records do not share it.
-            QMFT unitQMFT = (QMFT)BasisQMFT.Copy();
+            QMFT unitQMFT = BasisQMFT.Copy();
             for (i = 0; i < StofRegister.Count; i++)
             {
                 TStofstRoomData ss = (TStofstRoomData)StofRegister[i];
@@ -571,7 +571,7 @@ namespace TorvoVo.nodes
             float D = Convert.ToSingle((data as OverslagSpoorData).Diameteroverslagverbinding.propertyStandardValue);
             double Ow = Pompflow(D);
 
-            qmft = (QMFT)BasisQMFT.Copy();
+            qmft = BasisQMFT.Copy();
             qmft.scenarioID = 18.ToString();
 
             if (tvo == TTypeVerbinding.tvlaadarm.ToString())
@@ -603,7 +603,7 @@ namespace TorvoVo.nodes
             Utility.CalculationLog.LogMethodName("   Falen overslagverbinding QMFT: ", qmft);
 
             // Scenario 19 is the leak case, built from a fresh copy of the base record.
-            qmft = (QMFT)BasisQMFT.Copy();
+            qmft = BasisQMFT.Copy();
             qmft.scenarioID = 19.ToString();
 
             if (tvo == TTypeVerbinding.tvlaadarm.ToString())
@@ -639,7 +639,7 @@ namespace TorvoVo.nodes
         {
             Utility.CalculationLog.LogMethodName(data.naam.propertyValue, BasisQMFT);
             int retval = 0;
-            QMFT qmft = (QMFT)BasisQMFT.Copy();
+            QMFT qmft = BasisQMFT.Copy();
             // Frequency is per-transfer failure times time fraction times transfer count, divided
             // by seconds per year.
             if (Calculation.CalculationWithQuestionnaire == true)
@@ -665,7 +665,7 @@ namespace TorvoVo.nodes
             QMFT qmft;
             float D = Convert.ToSingle((data as OverslagSpoorData).Diameteroverslagverbinding.propertyStandardValue);
             double Ow = Pompflow(D);
-            qmft = (QMFT)BasisQMFT.Copy();
+            qmft = BasisQMFT.Copy();
             qmft.scenarioID = 17.ToString();
             // Frequency is the number of transfers times the per-transfer overfill frequency, with
             // no time scaling.
@@ -734,7 +734,7 @@ namespace TorvoVo.nodes
                     { //schuim, dus minder bluswater.
                         Q = Q / DataModel.Constant.RatioWaterSchuim;
                     }
-                    QmftBrand = (QMFT)qmft.Copy();
+                    QmftBrand = qmft.Copy();
                     QmftBrand.brand = true;
                     QmftBrand.scenarioID = 25.ToString();//ac.2.8 1i1345.24
                     // Fires lasting longer than the medium duration get scenario 26 instead of 25.
@@ -759,7 +759,7 @@ namespace TorvoVo.nodes
                     // the fire 8e-6.
                     if (tBr >= DataModel.Constant.TTC.BrandGrootT)
                     {
-                        QmftBrndo = (QMFT)qmft.Copy();
+                        QmftBrndo = qmft.Copy();
                         QmftBrndo.scenarioID = 26.ToString();//ac.2.8 1i1345.24
                         QmftBrndo.brand = true;
                         QmftBrndo.M = Math.Max(BasisQMFT.M, QmftBrand.M + 0.5 * qmft.ss.MperO);

@@ -111,7 +111,7 @@ namespace TorvoVo.nodes
         public override int RekenMR()
         {
             Utility.CalculationLog.LogMethodName(data.naam.propertyValue);
-            Calculation.Worker.ReportProgress(-1, new CustomProgress(data.naam.propertyValue, (int)1));
+            Calculation.Worker.ReportProgress(-1, new CustomProgress(data.naam.propertyValue, 1));
             int CurCatC;
             QMFT BasisQMFT;
             List<QMFT> RescQMFT = new List<QMFT>();
@@ -122,7 +122,7 @@ namespace TorvoVo.nodes
 
             CurCatC = BerekenBasisscenarios(ref RescQMFT, BasisQMFT);
             BasisQMFT = null;
-            Calculation.Worker.ReportProgress(-1, new CustomProgress(data.naam.propertyValue, (int)100));
+            Calculation.Worker.ReportProgress(-1, new CustomProgress(data.naam.propertyValue, 100));
             return CurCatC;
         }
 
