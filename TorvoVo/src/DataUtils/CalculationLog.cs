@@ -129,8 +129,6 @@ namespace TorvoVo.Utility
                     {
                         writer.Write(content + Environment.NewLine);
                     }
-
-                    writer.Close();
                 }
 
                 // The list is cleared only after the writer is closed. When an IOException is

@@ -98,7 +98,6 @@ namespace TorvoVo.Utility
                     {
                         logSw.Write(line + System.Environment.NewLine);
                     }
-                    logSw.Close();
                 }
                 // The list is cleared only after a full write. When an IOException is caught and
                 // sent to the error log, the lines stay in the list.

@@ -103,7 +103,6 @@ namespace TorvoVo.Utility
                     {
                         logSw.Write(line + System.Environment.NewLine);
                     }
-                    logSw.Close();
                 }
                 // The list is emptied only after the whole write. An IOException goes to the error
                 // log, and the lines remain for a later Save.
