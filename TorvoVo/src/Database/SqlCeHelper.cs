@@ -436,9 +436,8 @@ namespace TorvoVo.Database
                 return -1;
             }
             SqlCeConnection conn = trans.Connection as SqlCeConnection;
-            SqlCeCommand cmd = new SqlCeCommand(sqlString, conn);
+            SqlCeCommand cmd = new SqlCeCommand(sqlString, conn, trans);
             cmd.CommandType = CommandType.Text;
-            cmd.Transaction = trans;
             // AddRange copies the list's parameter objects onto the command, so parameters must
             // not be null.
             cmd.Parameters.AddRange(parameters.ToArray());
