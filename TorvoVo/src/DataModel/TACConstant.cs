@@ -18,7 +18,7 @@ namespace TorvoVo.DataModel
         public double[,] freqIncorrectAansluiten = new double[3, 3];
         #region Declarations
         /// <summary>
-        /// The F-factor defaults are double literals, and the returned value is cast to float here,
+        /// The F-factor defaults are float literals, like the float the returned value is cast to,
         /// which keeps about seven significant digits.
         /// </summary>
         public float ffan = (float)Constant.GetConstant("TAC.FFactor.AutomatischeNiveauControl", 0.01f);

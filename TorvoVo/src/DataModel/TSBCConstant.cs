@@ -42,8 +42,8 @@ namespace TorvoVo.DataModel
         public float fracLozingOpSchipLekArm = (float)Constant.GetConstant("TSBC.LekArm.MFractieLozingOpSchip", 0.5f);
         public float fracLozingOpSchipLekSlang = (float)Constant.GetConstant("TSBC.LekSlang.MFractieLozingOpSchip", 0.5f);
         /// <summary>
-        /// The 6.7e-11 default is a double literal. The float cast keeps it nonzero, since float
-        /// reaches down to about 1e-38, but with only about seven significant digits.
+        /// The 6.7e-11 default is a float literal. A float keeps it nonzero, since float reaches
+        /// down to about 1e-38, but with only about seven significant digits.
         /// </summary>
         public float agsfinit = (float)Constant.GetConstant("TSBC.AanvaringGemeerdSchip.FInitiele", 6.7e-11f);
         /// <summary>
