@@ -104,7 +104,7 @@ namespace TorvoVo.Utility
             this.mThread.IsBackground = true;
             this.mArgs = new DoWorkEventArgs(args);
             this.mIsBusy = true;
-            this.mThread.Start(args);
+            this.mThread.Start(this.mArgs);
         }
         public void CancelAsync()
         {
@@ -147,7 +147,7 @@ namespace TorvoVo.Utility
         private void RunDowork(object args)
         {
             Exception exception = null;
-            DoWorkEventArgs e = this.mArgs ?? new DoWorkEventArgs(args);
+            DoWorkEventArgs e = (DoWorkEventArgs)args;
 
             this.mArgs = e;
             this.mIsBusy = true;
