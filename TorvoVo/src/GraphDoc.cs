@@ -124,6 +124,7 @@ namespace TorvoVo {
     public static GraphDoc Load(System.IO.Stream file, string loc) {
       System.Runtime.Serialization.IFormatter formatter =
           new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+      formatter.Binder = new DocumentTypeBinder();
       GraphDoc doc = formatter.Deserialize(file) as GraphDoc;
       if (doc == null) {
         throw new System.Runtime.Serialization.SerializationException("The file does not contain a graph document.");
@@ -133,6 +134,33 @@ namespace TorvoVo {
       doc.UndoManager = new GoUndoManager();
       doc.IsModified = false;
       return doc;
+    }
+
+    // Lets a document file bring in only the types a diagram holds: this program's and the diagram
+    // library's, collections of them, drawing values, tables, versions and the holder that writes
+    // Type values. Any other type, and any delegate, stops the load with a SerializationException.
+    private sealed class DocumentTypeBinder : System.Runtime.Serialization.SerializationBinder {
+      public override Type BindToType(string assemblyName, string typeName) {
+        Type type = Type.GetType(typeName + ", " + assemblyName, false);
+        if (type == null || !IsDocumentType(type)) {
+          throw new System.Runtime.Serialization.SerializationException("The file holds a type that a graph document does not: " + typeName);
+        }
+        return type;
+      }
+
+      private static bool IsDocumentType(Type type) {
+        if (type.IsArray) return IsDocumentType(type.GetElementType());
+        foreach (Type argument in type.GetGenericArguments()) {
+          if (!IsDocumentType(argument)) return false;
+        }
+        string assembly = type.Assembly.GetName().Name;
+        return !typeof(Delegate).IsAssignableFrom(type)
+          && (assembly == "TorvoVo" || assembly == "Northwoods.Go" || type.IsPrimitive || type.IsEnum
+            || type.Namespace == "System.Collections" || type.Namespace == "System.Collections.Generic"
+            || (type.Namespace == "System.Drawing" && type.IsValueType)
+            || type == typeof(string) || type == typeof(Version) || type == typeof(DBNull) || type == typeof(System.Data.DataTable)
+            || type.FullName == "System.UnitySerializationHolder");
+      }
     }
 
     public override bool IsReadOnly {
