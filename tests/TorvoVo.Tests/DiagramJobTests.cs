@@ -372,6 +372,9 @@ namespace TorvoVo.Tests
             CollectionAssert.IsEmpty(refusals);
             Assert.AreEqual("Aantal: 1", pipeData.Stoffen.propertyValue);
             Assert.AreEqual("Aantal: 1", Row("Stoffen").Rows[0].Cells[2].Value);
+            // the new row's chance of 100 o/o is a whole one
+            string chanceUnit = pipeData.StoffenSubData.Rows[0]["extraInfo"].ToString().Split(';')[0];
+            Assert.AreEqual(1d, Utility.UnitHelper.GetToStandardValue(100, chanceUnit), 1e-9);
 
             // The two reactors, as the production unit's editor shows them.
             BatchReactorNode batch = new BatchReactorNode();

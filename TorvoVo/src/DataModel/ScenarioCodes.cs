@@ -58,7 +58,6 @@ namespace TorvoVo.DataModel
     }
 
     public enum TMassUnit { ton }
-    public enum TChanceUnit { oo }
     public enum TLengthUnit { m }
     public enum TTimeUnit { uur }
 }

@@ -17,11 +17,11 @@ namespace TorvoVo.forms
         public StoffenEditorLeiding()
             : base("stofstroomleiding")
         {
-            // Index 2 gives col02 a chance unit (default oo), and index 3 gives col03 a length
+            // Index 2 gives col02 a chance unit (default o/o), and index 3 gives col03 a length
             // unit (default m).
             ComboBoxes = new StoffenComboBox[]
                 {
-                    new StoffenComboBox(2, UnitHelper.GetChanceUnit().ToList(), "Chance",TChanceUnit.oo.ToString()),
+                    new StoffenComboBox(2, UnitHelper.GetChanceUnit().ToList(), "Chance",ChanceUnitEnum.o_o),
                     new StoffenComboBox(3, UnitHelper.GetLengthUnit().ToList(), "Length", TLengthUnit.m.ToString())
                 };
 
