@@ -231,16 +231,17 @@ namespace TorvoVo
         }
         private void backgroundCalculationWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Outcomes are checked in this order: cancellation, then a non-null Result, treated as
-            // error text, then an exception, which ends the handler with the progress form left
-            // open, and only a clean finish starts the result stage.
+            // Outcomes are checked in this order: cancellation, then a non-null Result without an
+            // exception, treated as error text, then an exception, which ends the handler with the
+            // progress form left open, and only a clean finish starts the result stage. Result is
+            // read only without an exception, as reading it would rethrow that exception.
             if (this.progressForm != null)
             {
                 if (e.Cancelled == true)
                 {
                     progressForm.showCancelMessage();
                 }
-                else if (e.Result != null)
+                else if (e.Error == null && e.Result != null)
                 {
                     progressForm.showErrorMessage(e.Result.ToString());
                 }
@@ -573,8 +574,9 @@ namespace TorvoVo
                 if (!e.Cancelled)
                 {
                     // A non-null Result holds a message from the importer and means the imported
-                    // document is not installed.
-                    if (e.Result != null)
+                    // document is not installed. Result is read only without an exception, as
+                    // reading it would rethrow that exception.
+                    if (e.Error == null && e.Result != null)
                     {
                         MessageBox.Show(e.Result.ToString());
                     }

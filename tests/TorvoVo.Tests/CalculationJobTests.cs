@@ -341,6 +341,10 @@ namespace TorvoVo.Tests
             Assert.IsTrue(e.Cancel);
             Assert.IsEmpty(doc.OfType<WaterSystemUnitNode>().SelectMany(n => n.EffectContainer));
             Assert.IsNull(Get<WaitingForm>(form, "waitingForm"));
+
+            // a worker that failed starts no result stage either
+            Call(form, "backgroundCalculationWorker_RunWorkerCompleted", worker, new RunWorkerCompletedEventArgs(null, new InvalidOperationException("run"), false));
+            Assert.IsNull(Get<WaitingForm>(form, "waitingForm"));
             progress.Dispose();
         }
 

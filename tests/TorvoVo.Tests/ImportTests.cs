@@ -87,6 +87,13 @@ namespace TorvoVo.Tests
                 Assert.AreEqual(2, doc.OfType<GraphLink>().Count());
                 Assert.AreSame(pit, pipe.Destinations.Single());
                 Assert.AreSame(river, pit.Destinations.Single());
+
+                // a worker that failed closes the progress form and leaves the diagram
+                ImportProgressForm failed = new ImportProgressForm(worker);
+                MainFormHarness.Set(form, "importProgressForm", failed);
+                MainFormHarness.Call(form, "backgroundImportWorker_RunWorkerCompleted", worker, new RunWorkerCompletedEventArgs(null, new IOException("read"), false));
+                Assert.IsTrue(failed.IsDisposed);
+                Assert.AreSame(doc, MainFormHarness.Get<GraphView>(form, "myView").Doc);
             }
             finally
             {
