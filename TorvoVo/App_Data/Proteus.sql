@@ -219,7 +219,7 @@ SELECT t.column1, g.column1, 1E-5, 1E-5, 1E-5 FROM (VALUES
 ('OTC.Continu'), ('OTC.Overvullen'), ('OTC.Instantaan'), ('ITC.ContinueFalen'), ('ITC.InstantaanFalen'),
 ('TTC.Falen'), ('TTC.BreukLaadArm'), ('TTC.BreukLaadSlang'), ('TTC.LekLaadArm'), ('TTC.LekLaadSlang'), ('TTC.Overvullen'),
 ('TVC.Falen'), ('TVC.BreukLaadArm'), ('TVC.BreukLaadSlang'), ('TVC.LekLaadArm'), ('TVC.LekLaadSlang'), ('TVC.Overvullen'),
-('TPEC.InternLek'), ('TPEC.InternBreuk'), ('TPEC.MantelLek'), ('TPEC.LekLaadArm'),
+('TPEC.InternLek'), ('TPEC.InternBreuk'), ('TPEC.MantelLek'), ('TPEC.MantelBreuk'),
 ('BPVC.ContinuFalen'), ('BPVC.InstantaanFalen'), ('CPVC.ContinuFalen'), ('CPVC.InstantaanFalen'),
 ('TAC.InstantaanFalen'), ('TAC.Overvullen'), ('TAC.IncorrectAansluiten'),
 ('TSBC.BreukArm'), ('TSBC.BreukSlang'), ('TSBC.LekArm'), ('TSBC.LekSlang'), ('TSBC.Overvullen'),

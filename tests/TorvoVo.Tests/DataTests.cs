@@ -3,6 +3,7 @@
  * the build puts next to the program (and next to these tests).
  */
 using System;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
@@ -54,6 +55,10 @@ namespace TorvoVo.Tests
             Assert.AreEqual(0.61f, Constant.doorstroomcoeff);
             // The row is typed float; the fallback passed here is a double.
             Assert.AreEqual(0.00016666667f, (float)Constant.GetConstant("QPerA", 0d), 1e-12);
+            // a heat exchanger's jacket rupture reads its own frequency rows
+            DataTable rupture = SqlCeHelper.ExecuteDateTable(ConfigurationManager.ConnectionStrings["ProteusEntities"].ConnectionString,
+                "SELECT Standard FROM Frequency WHERE Type = 'TPEC.MantelBreuk' AND Groups = 1");
+            Assert.AreEqual(Convert.ToDouble(rupture.Rows[0][0]), new TPECConstant().WWMB[1, 1], 1e-12);
         }
 
         [Test]

@@ -916,7 +916,7 @@ namespace TorvoVo.DataModel
                         WWML[sn, 2] = frequency.Maximum_;
                         break;
 
-                    case "TPEC.LekLaadArm":
+                    case "TPEC.MantelBreuk":
                         sn = Convert.ToInt32(frequency.Groups);
                         WWMB[sn, 0] = frequency.Minimum;
                         WWMB[sn, 1] = frequency.Standard;
